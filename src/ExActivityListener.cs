@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Proxy lets Java code call into C# by implementing the named Java interface.
+/// </summary>
+public class ExActivityListener : AndroidJavaProxy {
+
+    public ExActivityListener() : base("com.quaterel.wpsm.ExActivityListener") { }
+
+    /// <summary>
+    /// Method name must match the Java interface method, as calls are routed by name.
+    /// </summary>
+    public void sendToUnity(string ss) {
+        Debug.Log("=============="+ss);
+        AdsManagerInfo.Instance.ReceiveJavaMessage(ss);
+    }
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace GAF.Assets
+{
+	/// <summary>
+	/// Serializable so Unity can store it; adds no members of its own.
+	/// </summary>
+	[System.Serializable]
+	public class GAFAnimationAsset : GAFInternal.Assets.GAFAnimationAssetInternal
+	{
+	}
+}
