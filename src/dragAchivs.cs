@@ -48,10 +48,9 @@ public class dragAchivs : MonoBehaviour
     }
 
     /// <summary>
-    /// The name does not match Unity's OnEnable, so the engine does not call this method
-    /// automatically.
+    /// Sent by the engine each time the object is enabled: drops any press left from before.
     /// </summary>
-    void onEnabled()
+    void OnEnable()
     {
         pressed = 1;
     }

@@ -1617,11 +1617,11 @@ public partial class progAll : MonoBehaviour
 					}
 					if (aaf == 131f)
 					{
-						gafGo(34, "part_2", true, false, fromSerial: true);
+						gafGo(34, "part_2", true, false, true);
 					}
 					if (aaf == 146f)
 					{
-						gafGo(45, "part_2", true, false, fromSerial: true);
+						gafGo(45, "part_2", true, false, true);
 						uv_storyStade = 21;
 					}
 					if (aaf == 158f)
@@ -1659,7 +1659,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[0].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 169f)
 			{
-				gafGo(1, "part_1", true, true, fromSerial: true);
+				gafGo(1, "part_1", true, true, true);
 			}
 		}
 		if (lvl == 4)
@@ -1677,7 +1677,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (uv_storyStade == 5 && anims[11].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 244)
 			{
-				gafGo(11, "part_2", true, true, fromSerial: true);
+				gafGo(11, "part_2", true, true, true);
 				dialGo(15);
 				uv_storyStade = 6;
 			}
@@ -1701,7 +1701,7 @@ public partial class progAll : MonoBehaviour
 		{
 			if (anims[15].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 24)
 			{
-				gafGo(15, "part_1", looped: false, terminate: false, fromSerial: true);
+				gafGo(15, "part_1", false, false, true);
 				dialGo(22);
 			}
 			if (anims[15].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 5)
@@ -1730,7 +1730,7 @@ public partial class progAll : MonoBehaviour
 				if (uv_storyStade == 7 && dialOn == 53f && dialTimer <= 1f && anims[19].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber <= 79)
 				{
 					uv_storyStade = 8;
-					gafGo(19, "part_2", true, false, fromSerial: true);
+					gafGo(19, "part_2", true, false, true);
 				}
 				if (uv_storyStade == 8 && anims[19].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 246)
 				{
@@ -1750,7 +1750,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[16].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 162f)
 			{
-				gafGo(16, "part_1", true, true, fromSerial: true);
+				gafGo(16, "part_1", true, true, true);
 			}
 		}
 		if (lvl == 16)
@@ -1802,7 +1802,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[23].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 40)
 			{
-				gafGo(23, "part_3", true, true, fromSerial: true);
+				gafGo(23, "part_3", true, true, true);
 			}
 		}
 		if (lvl == 20)
@@ -1813,12 +1813,12 @@ public partial class progAll : MonoBehaviour
 				aaf = Random.Range(0f, 100f);
 				if (aaf <= 33f)
 				{
-					gafGo(31, "part_2", true, false, fromSerial: true);
+					gafGo(31, "part_2", true, false, true);
 				}
 			}
 			if (anims[31].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 85)
 			{
-				gafGo(31, "part_1", true, true, fromSerial: true);
+				gafGo(31, "part_1", true, true, true);
 			}
 		}
 		if (lvl == 21)
@@ -1829,32 +1829,32 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[29].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 60)
 			{
-				gafGo(29, "part_3", true, false, fromSerial: true);
+				gafGo(29, "part_3", true, false, true);
 			}
 			if (anims[29].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 90)
 			{
-				gafGo(29, "part_4", true, false, fromSerial: true);
+				gafGo(29, "part_4", true, false, true);
 			}
 		}
 		if (lvl == 22)
 		{
 			if (anims[25].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 77)
 			{
-				gafGo(25, "part_3", true, true, fromSerial: true);
+				gafGo(25, "part_3", true, true, true);
 			}
 			if (anims[25].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 210)
 			{
-				gafGo(25, "part_6", true, true, fromSerial: true);
+				gafGo(25, "part_6", true, true, true);
 			}
 			if (anims[25].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 385)
 			{
-				gafGo(25, "part_2", true, true, fromSerial: true);
+				gafGo(25, "part_2", true, true, true);
 				boxx[29].SetActive(true);
 				sfxGo(72);
 			}
 			if (anims[26].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 163)
 			{
-				gafGo(26, "part_4", true, true, fromSerial: true);
+				gafGo(26, "part_4", true, true, true);
 			}
 		}
 		if (lvl == 23)
@@ -1869,19 +1869,19 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[32].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 352)
 			{
-				gafGo(32, "part_2", true, true, fromSerial: true);
+				gafGo(32, "part_2", true, true, true);
 			}
 			if (anims[32].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 464)
 			{
-				gafGo(32, "part_4", true, true, fromSerial: true);
+				gafGo(32, "part_4", true, true, true);
 			}
 			if (anims[33].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 196)
 			{
-				gafGo(33, "part_2", true, true, fromSerial: true);
+				gafGo(33, "part_2", true, true, true);
 			}
 			if (anims[33].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 243)
 			{
-				gafGo(33, "part_4", true, true, fromSerial: true);
+				gafGo(33, "part_4", true, true, true);
 			}
 			if (anims[33].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 170)
 			{
@@ -1891,8 +1891,8 @@ public partial class progAll : MonoBehaviour
 		if (lvl == 27)
 		{
 			seqEnd(42);
-			seqEnd(42, 3, looped: true, -1);
-			seqEnd(42, 4, looped: true, -2);
+			seqEnd(42, 3, true, -1);
+			seqEnd(42, 4, true, -2);
 			if (uv_item_60 == 1 && anims[42].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 131)
 			{
 				uv_item_60 = 2;
@@ -1905,7 +1905,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[42].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 184)
 			{
-				gafGo(48, "part_2", true, false, fromSerial: true);
+				gafGo(48, "part_2", true, false, true);
 			}
 			if (anims[42].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 131)
 			{
@@ -1921,9 +1921,9 @@ public partial class progAll : MonoBehaviour
 			if (anims[45].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 100)
 			{
 				shake = 0.09f;
-				gafGo(44, "part_2", true, true, fromSerial: true);
+				gafGo(44, "part_2", true, true, true);
 			}
-			seqEnd(48, 2, looped: true, -1);
+			seqEnd(48, 2, true, -1);
 			// The shake check stops the cue repeating while the clip stays on frame 22 for more
 			// than one game frame.
 			if (shake <= 0f && anims[48].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 22)
@@ -1933,13 +1933,13 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[48].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 41)
 			{
-				gafGo(48, "part_1", true, false, fromSerial: true);
+				gafGo(48, "part_1", true, false, true);
 				sfxGo(85);
 				patrolRockTimer = 5f;
 			}
 			if (anims[48].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 150)
 			{
-				gafGo(48, "part_3", true, true, fromSerial: true);
+				gafGo(48, "part_3", true, true, true);
 			}
 		}
 		if (lvl == 29)
@@ -1955,7 +1955,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[53].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 143)
 			{
-				gafGo(53, "part_3", true, false, fromSerial: true);
+				gafGo(53, "part_3", true, false, true);
 				checkCustomState();
 			}
 		}
@@ -2020,7 +2020,7 @@ public partial class progAll : MonoBehaviour
 				shake = (65f - (float)anims[70].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber) * 0.2f / 65f;
 			}
 			seqEnd(70, 2);
-			seqEnd(71, 4, looped: true, -3);
+			seqEnd(71, 4, true, -3);
 		}
 		if (lvl == 42)
 		{
@@ -2030,7 +2030,7 @@ public partial class progAll : MonoBehaviour
 			{
 				shake = 0.12f;
 				lugShots++;
-				gafGo(80, "part_" + lugShots, true, false, fromSerial: true);
+				gafGo(80, "part_" + lugShots, true, false, true);
 				sfxGo(115);
 				if (lugShots == 5)
 				{
@@ -2039,7 +2039,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (anims[79].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 148 && lugShots >= 5)
 			{
-				gafGo(79, "part_3", true, false, fromSerial: true);
+				gafGo(79, "part_3", true, false, true);
 			}
 			seqEnd(79, 3);
 			if (anims[80].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 46)
@@ -2489,8 +2489,8 @@ public partial class progAll : MonoBehaviour
 								sfxGo(14 + uv_weapon);
 								if (uv_weapon <= 2)
 								{
-									gafGo(3, "part_1", true, false, fromSerial: true);
-									gafGo(3, "part_2", true, false, fromSerial: true);
+									gafGo(3, "part_1", true, false, true);
+									gafGo(3, "part_2", true, false, true);
 								}
 								else
 								{
@@ -2498,8 +2498,8 @@ public partial class progAll : MonoBehaviour
 								}
 								// Each weapon has 10 parts in anims[4], e.g. weaponOnPov() == 2
 								// uses part_11 and part_12.
-								gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, false, fromSerial: true);
-								gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 2), true, false, fromSerial: true);
+								gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, false, true);
+								gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 2), true, false, true);
 								alertCooling = 4f;
 								bb = 1;
 								pos1 = mireeBoxx.transform.localPosition;
@@ -2553,8 +2553,8 @@ public partial class progAll : MonoBehaviour
 										aaf = Random.Range(0.3f, 1f) * 1f;
 										bloodVapor[bloodNb].transform.localScale = new Vector2(aaf, aaf);
 										anims[bloodNb + 5].GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1u);
-										gafGo(bloodNb + 5, "part_1", true, false, fromSerial: true);
-										gafGo(bloodNb + 8, "part_" + Mathf.Round(Random.Range(1f, 3f)), true, false, fromSerial: true);
+										gafGo(bloodNb + 5, "part_1", true, false, true);
+										gafGo(bloodNb + 8, "part_" + Mathf.Round(Random.Range(1f, 3f)), true, false, true);
 										// Three blood effect slots are reused in turn (0, 1, 2).
 										bloodNb++;
 										if (bloodNb > 2)
@@ -2711,11 +2711,11 @@ public partial class progAll : MonoBehaviour
 		// section loop back to its first part.
 		if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 88 + (weaponOnPov() * 300 - 300))
 		{
-			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, fromSerial: true);
+			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, true);
 		}
 		if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 112 + (weaponOnPov() * 300 - 300) || (long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 135 + (weaponOnPov() * 300 - 300))
 		{
-			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, fromSerial: true);
+			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, true);
 		}
 		if (menaceCooling <= 0f)
 		{
@@ -2723,7 +2723,7 @@ public partial class progAll : MonoBehaviour
 			// frame 216 to 300.
 			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber < 196 + (weaponOnPov() * 300 - 300))
 			{
-				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 6), true, true, fromSerial: true);
+				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 6), true, true, true);
 			}
 			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 300 + (weaponOnPov() * 300 - 300))
 			{
@@ -2736,7 +2736,7 @@ public partial class progAll : MonoBehaviour
 			// spent on section frame 195.
 			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber <= 135 + (weaponOnPov() * 300 - 300))
 			{
-				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 5), true, false, fromSerial: true);
+				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 5), true, false, true);
 				deadCooling = 2f;
 			}
 			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 195 + (weaponOnPov() * 300 - 300))
@@ -2850,7 +2850,7 @@ public partial class progAll : MonoBehaviour
 					aaf = 0.16f * ((float)patrolStade - 2f) * -1f;
 					anims[47].transform.localScale = new Vector3(aaf, 0.16f, 0.16f);
 					patrolStade++;
-					gafGo(47, "part_" + (1 + patrolRun), true, true, fromSerial: true);
+					gafGo(47, "part_" + (1 + patrolRun), true, true, true);
 				}
 			}
 			if (patrolStade == 2 || patrolStade == 4)
@@ -2871,7 +2871,7 @@ public partial class progAll : MonoBehaviour
 							aa = 4;
 							aab = false;
 						}
-						gafGo(47, "part_" + aa, looped: true, aab, fromSerial: true);
+						gafGo(47, "part_" + aa, true, aab, true);
 					}
 				}
 				else
@@ -2880,7 +2880,7 @@ public partial class progAll : MonoBehaviour
 					if (anims[47].transform.localPosition.x <= -450f)
 					{
 						patrolStade = 1;
-						gafGo(47, "part_1", true, true, fromSerial: true);
+						gafGo(47, "part_1", true, true, true);
 					}
 				}
 				if (patrolRun == 2)
@@ -3493,4 +3493,6 @@ public partial class progAll : MonoBehaviour
 			cntBoxx.transform.position += new Vector3(aaf, bbf, 1f);
 		}
 	}
+
+	public void keyChestGo(int nb) { keyChest = nb; }
 }

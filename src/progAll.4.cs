@@ -582,7 +582,7 @@ public partial class progAll : MonoBehaviour
         }
     }
 
-    public void seqEnd(int animNb, int seqGo, bool loop = true, int addedVal = 1)
+    public void seqEnd(int animNb, int seqGo = 1, bool loop = true, int addedVal = 1)
     {
         // This advances only when the clip is on part_seqGo and at its last frame. Called each
         // frame, it chains part_seqGo to part_(seqGo + addedVal).

@@ -416,6 +416,14 @@ public partial class progAll : MonoBehaviour
 						sfxLoop_114.Play();
 					}
 
+					if (nb == 127)
+					{
+						sfxLoop_127 = sfxBox.AddComponent<AudioSource>();
+						sfxLoop_127.clip = sfx[nb - 1];
+						sfxLoop_127.loop = loop;
+						sfxLoop_127.Play();
+					}
+
 					if (nb == 132)
 					{
 						sfxLoop_132 = sfxBox.AddComponent<AudioSource>();

@@ -52,7 +52,7 @@ public partial class progAll : MonoBehaviour {
 				boxx[3].SetActive(false);
 			} else {
 				boxx[3].SetActive(true);
-		        gafGo(15, "part", false, false, true);
+		        gafGo(15, "part_3", false, false, true);
 			}
 		}
 		// The two checks below overlap from stage 6 on. The first shows boxx[4], then the second

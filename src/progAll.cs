@@ -412,15 +412,6 @@ public partial class progAll : MonoBehaviour
     public float uv_hideoutRank_3;
 
 
-    public int resetChapterStats;
-
-    /// <summary>
-    /// Starting ammo for uv_ammo_1..3, read by index 0..2 in resetUserVars. It must hold at least
-    /// three entries or the reset throws IndexOutOfRangeException partway through, leaving some
-    /// fields reset and others not.
-    /// </summary>
-    int[] weaponAmmo ={ 120, 22, 990 };
-
     /// <summary>
     /// Only writes a trace line through traceTx with level 2; the number passed is logged and not
     /// checked.
@@ -590,9 +581,9 @@ public partial class progAll : MonoBehaviour
             uv_slot_11 = 0;
             uv_slot_12 = 0;
 
-            // Ammo defaults come from weaponAmmo by position, so with the table as declared a
-            // reset gives uv_ammo_1 = 120, uv_ammo_2 = 22 and uv_ammo_3 = 990. Ammo is refilled
-            // even on an items-only reset.
+            // Ammo defaults come from weaponAmmo (progAll.7) by position, so a reset gives
+            // uv_ammo_1 = 10, uv_ammo_2 = 24 and uv_ammo_3 = 5. Ammo is refilled even on an
+            // items-only reset.
             uv_ammo_1 = weaponAmmo[0];
             uv_ammo_2 = weaponAmmo[1];
             uv_ammo_3 = weaponAmmo[2];

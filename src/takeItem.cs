@@ -22,7 +22,7 @@ public class takeItem : MonoBehaviour
         Debug.Log("asfsd");
     }
     public void doIt()
-    { }
+    { progAll._instance.placeInSlot(itemNb); deleteMe(); }
 	
 	 public void deleteMe()
     {
