@@ -14,14 +14,28 @@ public abstract class EngineTest : System.IDisposable
 		PlayerPrefs.DeleteAll();
 	}
 
-	protected static void Frames(int n)
+	protected static void Frames(int n) => Host.Frames(n);
+
+	/// <summary>Starts the game as the example does, in the given scene, and runs frames until it settles.</summary>
+	protected static void StartGame(string scene = "Loading", int frames = 300)
 	{
-		for (int i = 0; i < n; i++) Engine.Frame(1 / 60f);
+		Host.Start(scene);
+		Frames(frames);
 	}
+
+	/// <summary>Runs the example's typed commands, one per line.</summary>
+	protected static void Run(params string[] lines)
+	{
+		foreach (var line in lines) Host.Run(line);
+	}
+
+	protected static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
 
 	public void Dispose()
 	{
+		var thrown = Engine.exceptions.ToArray();
 		Engine.Reset();
 		System.IO.File.Delete(PlayerPrefs.path);
+		Assert.Empty(thrown);
 	}
 }

@@ -81,6 +81,7 @@ namespace UnityEngine
 
 		internal Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c));
 		public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T);
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>()
 		{
@@ -226,6 +227,9 @@ namespace UnityEngine
 			public float time;
 		}
 
+		/// <summary>Exceptions the scripts' messages threw, in order.</summary>
+		public static readonly List<Exception> exceptions = new List<Exception>();
+
 		/// <summary>Live objects, in creation order.</summary>
 		public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed);
 
@@ -242,7 +246,13 @@ namespace UnityEngine
 					m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				messages[key] = m;
 			}
-			m?.Invoke(c, null);
+			try { m?.Invoke(c, null); }
+			catch (TargetInvocationException e)
+			{
+				// As in Unity, a script's exception is logged and the frame goes on.
+				exceptions.Add(e.InnerException);
+				Debug.Log("[exception] " + e.InnerException.GetType().FullName + ": " + e.InnerException.Message + "\n    " + e.InnerException.StackTrace?.Split('\n')[0].Trim());
+			}
 		}
 
 		internal static void Wake(Component c)
@@ -292,6 +302,7 @@ namespace UnityEngine
 			}
 			foreach (var b in Running().Where(b => !b.started).ToList())
 			{
+				if (!Live(b)) continue;
 				b.started = true;
 				Send(b, "Start");
 			}
@@ -359,6 +370,7 @@ namespace UnityEngine
 			timedDestroys.Clear();
 			coroutines.Clear();
 			invokes.Clear();
+			exceptions.Clear();
 			SceneManagement.SceneManager.Reset();
 			Input.Reset();
 		}
