@@ -148,7 +148,7 @@ public static class GameScenes
 			case 0: return Uniform(12, 170);
 			case 4: return Weapon();
 			case 11: return Parts((1, 44), (245, 320), (45, 244));
-			case 15: return Parts((1, 4), (25, 40), (5, 24));
+			case 15: return Parts((1, 3), (25, 40), (4, 24));
 			case 16: return Parts((1, 100), (101, 162));
 			case 19: return Parts((1, 200), (201, 246));
 			case 20: return Uniform(12, 700);
