@@ -318,13 +318,15 @@ public static class GameScenes
 		clk.animPanel_1 = Clip("clock.animPanel_1", clk.transform, DefaultAsset());
 		clk.animPanel_2 = Clip("clock.animPanel_2", clk.transform, DefaultAsset());
 		Wire(clk);
+		// Slots of 250: nextChap's 105 jump plus its 7 px/frame glide (about 166 in all) must pass half a slot.
 		var chapters = Add<drag>("chapters", H(21));
-		chapters.minX = -3000;
+		chapters.slotSizeX = 250;
+		chapters.minX = -1500;
 		chapters.maxX = 0;
 		Wire(chapters, ("boxx", 7), ("txxBoxx", 13));
 		for (int i = 0; i < 7; i++)
 		{
-			chapters.boxx[i].transform.localPosition = new Vector3(500 * i, 0, 0);
+			chapters.boxx[i].transform.localPosition = new Vector3(250 * i, 0, 0);
 			chapters.boxx[i].AddComponent<chapterLock>().nb = i + 1;
 		}
 		var achievements = Add<dragAchivs>("achievements", H(20));
