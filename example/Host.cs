@@ -40,6 +40,7 @@ public static class Host
 					Input.SetKey(a[1], true);
 					Frames(1);
 					Input.SetKey(a[1], false);
+					Frames(1);
 					break;
 				case "click": Click(a[1], a[2], a.Length > 3 ? string.Join(" ", a.Skip(3)) : null); break;
 				case "set": Set(a[1], a[2], string.Join(" ", a.Skip(3))); break;

@@ -1219,7 +1219,7 @@ public partial class progAll : MonoBehaviour
 			{
 				if (cutscenes[ii - 1].activeSelf)
 				{
-					hubs[ii - 1].SetActive(false);
+					cutscenes[ii - 1].SetActive(false);
 				}
 				ii++;
 			}

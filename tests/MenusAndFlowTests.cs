@@ -239,4 +239,14 @@ public class MenusAndFlowTests : EngineTest
 			Assert.Equal(to, P.hub);
 		}
 	}
+
+	[Fact]
+	public void ANewCutsceneHidesThePreviousOneAndLeavesTheHubs()
+	{
+		StartGame();
+		Run("click progAll chapterGo 1", "frames 700", "set progAll cutscene 1", "frames 2", "set progAll cutscene 2", "frames 2");
+		Assert.False(Active("progAll.cutscenes.0"));
+		Assert.True(Active("progAll.cutscenes.1"));
+		OnlyHubShown(9);
+	}
 }
