@@ -331,6 +331,7 @@ public static class GameScenes
 		achievements.minX = -2000;
 		achievements.maxX = 0;
 		achievements.dragOnY = false;
+		achievements.slotSizeX = 170;
 		for (int nb = 0; nb <= 15; nb++)
 		{
 			var ab = Add<achivBoxx>("achivBoxx" + nb, nb == 0 ? prog.interrBoxx[60].transform : achievements.transform, nb == 0 ? 0 : 170 * (nb - 1), 0);
@@ -355,9 +356,10 @@ public static class GameScenes
 			c.box = Blank(name + ".box", c.transform, 0, fx == 2 ? -455 : 0);
 		}
 		string[] pins = { "cornerLU", "cornerRU", "cornerLD", "cornerRD", "borderU", "borderR", "borderD", "borderL" };
+		int[] pinX = { -600, 600, -600, 600, 0, 600, 0, -600 }, pinY = { 320, 320, -320, -320, 320, 0, -320, 0 };
 		for (int i = 0; i < pins.Length; i++)
 		{
-			var r = Blank("resp." + pins[i], H(9), (i % 3 - 1) * 600, (i / 3 - 1) * 320).AddComponent<responsivness>();
+			var r = Blank("resp." + pins[i], H(9), pinX[i], pinY[i]).AddComponent<responsivness>();
 			typeof(responsivness).GetField(pins[i]).SetValue(r, true);
 		}
 		Blank("resp.bgScale", H(2)).AddComponent<responsivness>().bgScale = true;
