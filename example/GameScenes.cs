@@ -251,6 +251,7 @@ public static class GameScenes
 		Wire(prog, Make("progAll.misc", st).transform, ("mobileBoxx", 4), ("tutoBoxx", 6), ("dialPositions", 19),
 			("bloodBurst", 3), ("bloodVapor", 3), ("muz", 16), ("sfx", 146));
 		for (int i = 0; i < prog.dialPositions.Length; i++) prog.dialPositions[i].transform.localPosition = new Vector3(-540 + 60 * i, 300 - 30 * i, 0);
+		prog.packageBoxx.SetActive(false); // shown when an enemy that drops it dies
 
 		// Scripts that read progAll._instance, each under the hub or level it belongs to.
 		Wire(Add<storyline>("storyline", st));

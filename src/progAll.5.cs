@@ -284,9 +284,9 @@ public partial class progAll : MonoBehaviour
 		sfxGo(4, 1, true, 0);
 	}
 	public void updateGunName(){
-		// gunNameArray is 0-based while wpUsed is 1-based; the label updates only while hub 7 is
-		// shown.
-		ee = gunNameArray[wpUsed - 1];
+		// gunNameArray starts with an empty entry so wpUsed indexes it directly; the label updates
+		// only while hub 7 is shown.
+		ee = gunNameArray[wpUsed];
 		if(hub == 7){
 			hub7_txx_1.GetComponent<Text>().text = "" +ee+ "";
 		}
@@ -313,8 +313,8 @@ public partial class progAll : MonoBehaviour
 		sfxGo(4, 0, true, 0);
 	}
 	public void updateShootingDif(){
-		// difNameArray is indexed shootingDif-1, so shootingDif must stay in 1..3.
-		ee = difNameArray[shootingDif - 1];
+		// difNameArray starts with an empty entry, so shootingDif (1..3) indexes it directly.
+		ee = difNameArray[shootingDif];
 		if(hub == 7){
 			hub7_txx_2.GetComponent<Text>().text = "" +ee+ "";
 		}
