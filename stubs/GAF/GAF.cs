@@ -86,8 +86,6 @@ namespace GAFInternal.Core
 
 		public uint currentFrameNumber { get; private set; } = 1;
 		public bool isPlaying { get; private set; }
-		public Color color { get; private set; } = new Color(1, 1, 1, 1);
-		public Vector4 colorOffset { get; private set; }
 
 		public GAFSequenceData currentSequence => sequence ??= asset?.sequences.Count > 0 ? asset.sequences[0] : null;
 
@@ -104,11 +102,8 @@ namespace GAFInternal.Core
 		public void gotoAndPlay(uint frame) => goTo(frame, true);
 		public void gotoAndStop(uint frame) => goTo(frame, false);
 
-		public void setColorAndOffset(Color color, Vector4 offset)
-		{
-			this.color = color;
-			colorOffset = offset;
-		}
+		/// <summary>Nothing is drawn, so the tint is not kept.</summary>
+		public void setColorAndOffset(Color color, Vector4 offset) { }
 
 		void goTo(uint frame, bool play)
 		{

@@ -8,8 +8,8 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		static Camera main_;
-		/// <summary>Half the view's height in world units, at 720 pixels.</summary>
-		public float orthographicSize = 5;
+		/// <summary>Half the view's height in world units.</summary>
+		const float orthographicSize = 5;
 		public float nearClipPlane = 0.3f;
 		public static Camera main => main_ ??= new Camera();
 
@@ -112,8 +112,7 @@ namespace UnityEngine
 
 	public class AndroidJavaProxy
 	{
-		public readonly string javaInterface;
-		public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
+		public AndroidJavaProxy(string javaInterface) { }
 	}
 }
 

@@ -94,13 +94,12 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) => System.Math.Abs(f);
-		public static int Abs(int i) => System.Math.Abs(i);
 		public static float Floor(float f) => (float)System.Math.Floor(f);
 		public static float Pow(float f, float p) => (float)System.Math.Pow(f, p);
 		public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
 		/// <summary>Rounds half to even, as Unity does.</summary>
 		public static float Round(float f) => (float)System.Math.Round(f);
-		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
+		internal static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}
 

@@ -25,7 +25,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>Where assets are looked up: a folder whose files stand for Assets/Resources.</summary>
-		public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+		static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		/// <summary>A text file under root named path (any extension), or null.</summary>
 		public static T Load<T>(string path) where T : Object
