@@ -106,8 +106,8 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		/// <summary>Nothing is drawn, so there is nothing to emit.</summary>
+		public void Play() { }
 	}
 
 	public class AndroidJavaProxy
