@@ -189,7 +189,7 @@ public static class GameScenes
 	static readonly int[] chapterLvl = { 0, 1, 4, 9, 16, 23, 29, 37 };
 	/// <summary>Hold-to-act hotspots: level, act (holdComplete), id, position.</summary>
 	static readonly (int lvl, float act, int id, float x, float y)[] hotspots =
-		{ (1, 2, 1, 450, 0), (2, 1, 2, -450, 0), (2, -3, 3, 0, 250), (4, 2, 4, -450, 0), (16, -10, 5, 450, 0), (22, 46, 6, 0, -250), (48, 49, 7, -300, 0), (48, 50, 8, 300, 0) };
+		{ (1, -2, 1, 450, 0), (2, 1, 2, -450, 0), (2, -3, 3, 0, 250), (4, 2, 4, -450, 0), (16, -10, 5, 450, 0), (22, 46, 6, 0, -250), (48, -23, 7, -300, 0) };
 
 	static void BuildUserVars()
 	{
@@ -270,7 +270,7 @@ public static class GameScenes
 		}
 
 		// Scene items to pick up (takeItem.doIt), hidden items per chapter.
-		foreach (var (lv, nb) in new[] { (5, 6), (15, 19) })
+		foreach (var (lv, nb) in new[] { (1, 2), (5, 6), (15, 19) })
 		{
 			var ti = Add<takeItem>("takeItem" + nb, L(lv), 300, -200);
 			ti.itemNb = nb;

@@ -14,5 +14,6 @@ public class Water2DScript : MonoBehaviour {
 	}
 	
 	private void LateUpdate() {
+		mat.mainTextureOffset += speed * Time.deltaTime;
 	}
 }

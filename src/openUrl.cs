@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a link string; urlGo does nothing as shown.
+/// Holds a link string; urlGo opens it.
 /// </summary>
 public class openUrl : MonoBehaviour
 {
     public string urlString;
     
     public void urlGo(){
+		Application.OpenURL(urlString);
 	}
     
 }

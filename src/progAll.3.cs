@@ -377,6 +377,11 @@ public partial class progAll : MonoBehaviour
 			}
 			// These completion checks run after the visibility loop. A box finished this frame is
 			// turned off again right after being shown.
+			// The player's press answers tutorial 1 and moves story 1 on from stade 2.
+			if (aa == 1 && pressed == 2)
+			{
+				uv_storyStade = 3;
+			}
 			if (aa == 1 && uv_storyStade >= 3)
 			{
 				uv_tuto_1 = 2;
@@ -412,6 +417,7 @@ public partial class progAll : MonoBehaviour
 			}
 			if (aa == 6 && cntSx != 0f && cntSy != 0f)
 			{
+				uv_tuto_6 = 2;
 				tutoBoxx[aa - 1].SetActive(false);
 			}
 			if (interrBoxx[42].activeSelf != povOn)
@@ -3490,7 +3496,7 @@ public partial class progAll : MonoBehaviour
 			// runs only while gameplay is unpaused.
 			aaf = Random.Range(shake * -1f, shake * 1f) * 3f;
 			bbf = Random.Range(shake * -1f, shake * 1f) * 3f;
-			cntBoxx.transform.position += new Vector3(aaf, bbf, 1f);
+			cntBoxx.transform.position += new Vector3(aaf, bbf, 0f);
 		}
 	}
 

@@ -321,12 +321,12 @@ public partial class progAll : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Nothing plays unless sfxOn is 2; start 1 plays, any other start stops a loop.
+	/// Nothing plays unless sfxOn is 2; start 1 plays, any other start stops a loop whatever sfxOn is.
 	/// </summary>
 	public void sfxGo(int nb, int start = 1, bool loop = false, int randomNb = 0){
 
 
-		if (sfxOn == 2)
+		if (sfxOn == 2 || start != 1)
 		{
 
 			// 样式 1

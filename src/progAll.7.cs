@@ -1487,7 +1487,7 @@ public partial class progAll : MonoBehaviour
 	/// Returns the localized string for text id nb. typee selects a block of rows in the language
 	/// table: 1 gives row nb, 2 gives nb + 200, 3 gives nb + 500, 4 gives nb + 550, 5 gives nb +
 	/// 700 and 6 gives nb + 749. Any other typee gives row nb - 1. For example, tx(5, 1, 2) reads
-	/// row 205 and also positions the dialogue for line 5.
+	/// row 205 and also positions the dialogue for line 5. upper 2 gives the text in upper case.
 	/// </summary>
 	public string tx(int nb, int upper = 1, int typee = 1)
     {
@@ -1528,6 +1528,7 @@ public partial class progAll : MonoBehaviour
         // The lookup is zero-based, which is why each offset above is one higher than the row it
         // reaches. For example, type 1 with nb 1 gives zap 2 and reads row 1.
         string procTxt = CSVReader.DebugOutputGrid(this.language, zap - 1);
+        if (upper == 2) { procTxt = procTxt.ToUpper(); }
         return procTxt;
     }
 

@@ -54,8 +54,8 @@ public class storyline : MonoBehaviour
 
                 if (stade == 2)
                 {
-                    // Stade 2 waits for something outside this script to move it on, so its timer
-                    // is held at 0.
+                    // Stade 2 waits for the player's press on tutorial 1 (progAll) to move it on,
+                    // so its timer is held at 0.
                     timer = 0;
                 }
 

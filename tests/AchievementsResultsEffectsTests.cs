@@ -76,6 +76,7 @@ public class AchievementsResultsEffectsTests : EngineTest
 		Assert.Equal("00:02:30", Txt("progAll.interrBoxx.7"));
 		Assert.Equal("100%", Txt("progAll.interrBoxx.8"));
 		Assert.Equal("1/2", Txt("progAll.interrBoxx.9"));
+		Assert.Equal("RANK S", Txt("progAll.interrBoxx.38"));
 		Assert.Equal((150f, 100f, 3f, 2), (Mathf.Round(P.uv_chapTimer_1), P.uv_chapAccuracy_1, P.uv_chapRank_1, P.uv_chapterUnlock_2));
 		Assert.Equal(3f, PlayerPrefs.GetFloat("uv_chapRank_1"));
 		Run("click progAll buttonAct 15");
@@ -136,6 +137,10 @@ public class AchievementsResultsEffectsTests : EngineTest
 		foreach (var t in new[] { "transition1", "transition2", "transition3" }) Assert.False(O(t).activeSelf);
 		Assert.True(O("fx.delayed.box").activeSelf);
 		Assert.True(O("fx.shrink.box").transform.localScale.x < 1);
+		var water = Get<SpriteRenderer>("water").material;
+		float scrolled = water.mainTextureOffset.x;
+		Frames(60);
+		Assert.Equal(scrolled + 0.01f, water.mainTextureOffset.x, 4);
 		var tint = new Color(1, 0.5f, 0.2f, 0.5f);
 		Assert.Equal(tint, Get<SpriteRenderer>("colorizer.sprite1").material.GetColor("_TintColor"));
 		Assert.Equal(tint, Get<Light>("colorizer.light").color);
@@ -148,6 +153,8 @@ public class AchievementsResultsEffectsTests : EngineTest
 		Assert.Equal(("01", "45", 16), (Txt("clock.txx_1"), Txt("clock.txx_2"), P.hub));
 		Run("frames 200");
 		Assert.Equal((9, 1), (P.hub, P.lvl));
+		Run("click progAll buttonAct 11", "frames 30");
+		Assert.Equal(0f, O("cntBoxx").transform.localPosition.z);
 		var m = new Material();
 		var w = new GameObject("w").AddComponent<SpriteRenderer>();
 		w.sharedMaterial = m;
@@ -227,7 +234,7 @@ public class AchievementsResultsEffectsTests : EngineTest
 	}
 
 	[Fact]
-	public void AdsLogTheirRequestsAndReachTheirCallbacks()
+	public void AdsAndLinksLogTheirRequestsAndAdsReachTheirCallbacks()
 	{
 		var log = new System.IO.StringWriter();
 		var stdout = System.Console.Out;
@@ -242,12 +249,14 @@ public class AchievementsResultsEffectsTests : EngineTest
 			Assert.Null(admob);
 			AdmobAdsController.Instance.HandleRewardBasedVideoLoaded(null, System.EventArgs.Empty);
 			new ExActivityListener().sendToUnity("hello");
+			Run("set openUrl urlString http://localhost/news", "click openUrl urlGo");
 		}
 		finally { System.Console.SetOut(stdout); }
 		var text = log.ToString();
 		Assert.Contains("Admob & UnityAds not loaded yet", text);
 		Assert.Equal(2, text.Split("[Ads] interstitial requested").Length - 1);
 		Assert.Contains("[Ads] message: hello", text);
+		Assert.Contains("open URL: http://localhost/news", text);
 		Assert.Equal((true, false), (unity, admob));
 	}
 

@@ -32,13 +32,17 @@ public class ExplorationTests : EngineTest
 		Chapter(1);
 		Run("click progAll dialGo 5", "frames 400", "set progAll uv_slot_1 2", "click progAll buttonAct 1", "frames 30");
 		Assert.True(Active("itemsSlot1.items.1"));
-		Run("mouse 90 480", "press", "frames 5");
+		Run("mouse 90 480", "frames 1");
+		Assert.Equal("WIRE", Engine.Find("progAll.interrBoxx.14").GetComponent<UnityEngine.UI.Text>().text);
+		Run("press", "frames 5");
 		Assert.Equal((9, 2), (P.hub, P.obOn));
 		Assert.True(Active("cursor.items.2"));
 		Run("mouse 640 360", "frames 3");
 		Assert.Equal("part_4", Seq("dropTarget0"));
 		Run("release", "frames 1");
 		Assert.Equal((5, 3, 0), (P.uv_storyStade, P.uv_item_2, P.obOn));
+		Run("frames 200", "mouse 1090 360", "press", "frames 2", "release", "frames 2", "press", "frames 60");
+		Assert.Equal(2, P.lvl);
 	}
 
 	[Fact]
@@ -80,9 +84,12 @@ public class ExplorationTests : EngineTest
 	public void TakingASceneItemPutsItInTheFirstFreeSlotAndRemovesIt()
 	{
 		Chapter(2);
-		Run("click progAll switchLvl 5", "frames 70", "click takeItem6 doIt", "frames 1");
-		Assert.Equal((2, 6), (P.uv_slot_1, P.uv_slot_2));
+		Run("set progAll uv_item_5 3", "click progAll switchLvl 5", "frames 70");
+		Assert.True(Active("progAll.items.6"));
+		Run("click takeItem6 doIt", "frames 1");
+		Assert.Equal((2, 6, 2), (P.uv_slot_1, P.uv_slot_2, P.uv_item_6));
 		Assert.Null(Engine.Find("takeItem6"));
+		Assert.False(Active("progAll.items.6"));
 	}
 
 	[Fact]
@@ -118,16 +125,18 @@ public class ExplorationTests : EngineTest
 		Assert.Equal(1, P.uv_storyStade);
 		Frames(40);
 		Assert.Equal(2, P.uv_storyStade);
-		Run("set progAll uv_storyStade 3", "frames 150");
+		Run("mouse 640 650", "press", "frames 2", "release", "frames 150");
+		Assert.Equal(2, P.uv_tuto_1);
 		Assert.Equal(1, P.dialOn);
 		Assert.Equal("- Where am I?", Engine.Find("progAll.dialBoxxTxx").GetComponent<UnityEngine.UI.Text>().text);
 		Run("frames 1200");
 		Assert.Equal((4, 0f), (P.uv_storyStade, P.dialOn));
 		Assert.False(Active("progAll.dialBoxx"));
+		Run("click takeItem2 doIt", "frames 1");
+		Assert.Equal((2, 2, 3), (P.uv_item_2, P.uv_slot_1, P.uv_tuto_2));
+		Assert.False(Active("progAll.items.1"));
 		Run("set progAll uv_storyStade 12", "click progAll switchLvl 7");
 		Assert.Equal("part_3", Seq("progAll.anims.15"));
-		Run("set progAll uv_item_2 2", "click progAll switchLvl 1");
-		Assert.False(Active("progAll.items.1"));
 	}
 
 	[Fact]
@@ -145,7 +154,7 @@ public class ExplorationTests : EngineTest
 	public void HotspotsClaimASlotEachWhileTheirLevelIsShown()
 	{
 		Chapter(1);
-		Assert.Equal((2f, 1f, 1, 2f, 450f), (P.movingMcOn[0], P.movingMcOn[1], P.movingMcID[0], P.movingMcAct[0], P.movingMcX[0]));
+		Assert.Equal((2f, 1f, 1, -2f, 450f), (P.movingMcOn[0], P.movingMcOn[1], P.movingMcID[0], P.movingMcAct[0], P.movingMcX[0]));
 		Run("click progAll switchLvl 2", "frames 2");
 		Assert.Equal((2, 2, 3, -3f, 250f), (P.movingMcNb, P.movingMcID[0], P.movingMcID[1], P.movingMcAct[1], P.movingMcY[1]));
 		Assert.Equal(new Vector3(-450, 0, 0), Engine.Find("movingMcs.gaf.0").transform.localPosition);
@@ -158,7 +167,7 @@ public class ExplorationTests : EngineTest
 		Run("mouse 1090 360", "press", "frames 2", "release", "frames 2");
 		Assert.Equal(2f, P.movingMcFound[1]);
 		Run("press", "frames 40");
-		Assert.Equal(2, P.lvl);
+		Assert.Equal((1, 281f), (P.lvl, P.dialOn));
 	}
 
 	[Fact]

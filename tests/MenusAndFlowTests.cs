@@ -111,19 +111,19 @@ public class MenusAndFlowTests : EngineTest
 		Assert.True(muz.isPlaying);
 		Assert.Equal("muz1", muz.clip.name);
 		Run("click progAll switchHub 18", "frames 1");
-		Assert.Equal("Music On", Text("setTx.muz"));
+		Assert.Equal("MUSIC ON", Text("setTx.muz"));
 		Run("click progAll buttonAct 3", "frames 1");
 		Assert.Equal(1, P.muzOn);
-		Assert.Equal("Music Off", Text("setTx.muz"));
+		Assert.Equal("MUSIC OFF", Text("setTx.muz"));
 		Assert.False(muz.isPlaying);
 		Run("click progAll buttonAct 4", "frames 1");
 		Assert.Equal(2, P.muzOn);
 		Assert.True(muz.isPlaying);
 		Run("click progAll buttonAct 5", "frames 1");
 		Assert.Equal(1, P.sfxOn);
-		Assert.Equal("Sound Off", Text("setTx.sfx"));
+		Assert.Equal("SOUND OFF", Text("setTx.sfx"));
 		Run("click progAll buttonAct 6", "frames 1");
-		Assert.Equal("Sound On", Text("setTx.sfx"));
+		Assert.Equal("SOUND ON", Text("setTx.sfx"));
 		Run("click progAll switchLvl 4", "click progAll switchHub 9", "frames 1");
 		Assert.Equal("muz5", muz.clip.name);
 	}
@@ -146,9 +146,12 @@ public class MenusAndFlowTests : EngineTest
 		Frames(1);
 		Assert.Empty(Sfx);
 
+		P.sfxGo(127, 1, true);
 		Run("click progAll buttonAct 5");
 		P.sfxGo(9);
+		P.sfxGo(127, 0, true);
 		P.sfxGo(127, 1, true);
+		Frames(1);
 		Assert.Empty(Sfx);
 		Run("click progAll buttonAct 3", "frames 1");
 		P.muzGo(3);
@@ -163,13 +166,13 @@ public class MenusAndFlowTests : EngineTest
 		Run("click progAll switchHub 21", "frames 30", "mouse 700 360", "press", "frames 10",
 			"mouse 680 360", "frames 1", "mouse 660 360", "frames 1", "mouse 640 360", "frames 1", "release", "frames 90");
 		Assert.Equal(-250f, Engine.Find("chapters").transform.localPosition.x, 1);
-		Assert.Equal("Chapter - 2", Text("chapters.txxBoxx.1"));
+		Assert.Equal("CHAPTER - 2", Text("chapters.txxBoxx.1"));
 		Assert.Equal(0f, Get<SpriteRenderer>("chapters.boxx.1").color.a, 2);
 		Assert.True(Get<SpriteRenderer>("chapters.boxx.0").color.a > 0.7f);
 		Run("click chapters nextChap 1", "frames 60");
-		Assert.Equal("Chapter - 3", Text("chapters.txxBoxx.1"));
+		Assert.Equal("CHAPTER - 3", Text("chapters.txxBoxx.1"));
 		Run("click chapters nextChap -1", "frames 60");
-		Assert.Equal("Chapter - 2", Text("chapters.txxBoxx.1"));
+		Assert.Equal("CHAPTER - 2", Text("chapters.txxBoxx.1"));
 		Run("click chapters chapterGo", "frames 1");
 		Assert.Equal(16, P.hub);
 		Assert.Equal(4, P.lvl);
@@ -194,7 +197,7 @@ public class MenusAndFlowTests : EngineTest
 		Assert.Equal("1/2", Text("chapters.txxBoxx.8"));
 		Assert.False(Active("chapters.txxBoxx.9"));
 		Run("click chapters nextChap 1", "frames 60");
-		Assert.Equal("Chapter - 3", Text("chapters.txxBoxx.1"));
+		Assert.Equal("CHAPTER - 3", Text("chapters.txxBoxx.1"));
 		Assert.True(Active("chapters.txxBoxx.9"));
 		Assert.False(Active("chapters.txxBoxx.6"));
 		P.uv_chapterUnlock_3 = 2;
@@ -205,7 +208,7 @@ public class MenusAndFlowTests : EngineTest
 		P.resetChapterSlot = 2;
 		Frames(60);
 		Assert.Equal(1, P.resetChapterSlot);
-		Assert.Equal("Chapter - 1", Text("chapters.txxBoxx.1"));
+		Assert.Equal("CHAPTER - 1", Text("chapters.txxBoxx.1"));
 	}
 
 	[Fact]

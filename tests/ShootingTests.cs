@@ -224,6 +224,22 @@ public class ShootingTests : EngineTest
 	}
 
 	[Fact]
+	public void PanHintGivesWayToTheAimHintThenAShotToTheReloadHint()
+	{
+		InLevel(3);
+		Assert.Equal((true, false), (On("progAll.tutoBoxx.5"), On("progAll.tutoBoxx.3")));
+		Run("set progAll cntSx 50", "set progAll cntSy 30", "frames 25");
+		Assert.Equal((2, false, true), (P.uv_tuto_6, On("progAll.tutoBoxx.5"), On("progAll.tutoBoxx.3")));
+		Run("set progAll uv_ammo_1 0", "frames 2");
+		Assert.False(On("progAll.tutoBoxx.4"));
+		Run("set progAll uv_ammo_1 5");
+		Fire();
+		StopFire();
+		Run("set progAll uv_ammo_1 0", "frames 2");
+		Assert.Equal((2, false, true), (P.uv_tuto_4, On("progAll.tutoBoxx.3"), On("progAll.tutoBoxx.4")));
+	}
+
+	[Fact]
 	public void ARangeRoundPopsTargetsCountsHitsAndEndsWithItsRank()
 	{
 		InLevel(3);
@@ -261,6 +277,8 @@ public class ShootingTests : EngineTest
 		Assert.Equal("[ F ]", Get<Text>("progAll.interrBoxx.56").text);
 		Run("frames 250");
 		Assert.Equal((0f, 48), (P.shootingRangeStade, P.lvl));
+		Run("mouse 340 360", "press", "frames 2", "release", "frames 2", "press", "frames 60", "release");
+		Assert.Equal((49, 1f), (P.lvl, P.shootingRangeStade));
 		Run("click progAll switchHub 7", "click progAll updateShootingDif");
 		var label = Get<Text>("progAll.hub7_txx_2");
 		Assert.Equal("killer", label.text);

@@ -8,6 +8,7 @@ public class TextTests : EngineTest
 	{
 		var p = new GameObject("progAll").AddComponent<progAll>();
 		Assert.Equal("Chapter", p.tx(2));
+		Assert.Equal("CHAPTER", p.tx(2, 2));
 		Assert.Equal("Where am I?", p.tx(1, 1, 2));
 		Assert.Equal("Wake up", p.tx(1, 1, 5));
 		Assert.Equal(CSVReader.DebugOutputGrid(18, 551), p.tx(1, 1, 4));

@@ -65,7 +65,8 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public Material() { }
-		public Material(Material source) { colors = new Dictionary<string, Color>(source.colors); }
+		public Vector2 mainTextureOffset;
+		public Material(Material source) { colors = new Dictionary<string, Color>(source.colors); mainTextureOffset = source.mainTextureOffset; }
 		public bool HasProperty(string name) => colors.ContainsKey(name);
 		public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : default;
 		public void SetColor(string name, Color value) { colors[name] = value; }

@@ -185,6 +185,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
+		/// <summary>Opens nothing: logs the address it was given.</summary>
+		public static void OpenURL(string url) => Debug.Log("[Application] open URL: " + url);
 	}
 
 	public static class Screen
