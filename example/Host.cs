@@ -12,7 +12,7 @@ using UnityEngine.UI;
 public static class Host
 {
 	static readonly CultureInfo inv = CultureInfo.InvariantCulture;
-	const string usage = "commands: frames N | mouse X Y | press | release | key NAME | click OBJECT METHOD [ARG] | set OBJECT FIELD VALUE | show OBJECT [FIELD ...] | quit";
+	const string usage = "commands: frames N [FPS] | mouse X Y | press | release | key NAME | click OBJECT METHOD [ARG] | set OBJECT FIELD VALUE | show OBJECT [FIELD ...] | quit";
 
 	/// <summary>Registers the scenes and loads the first one (default "Loading").</summary>
 	public static void Start(string scene = "Loading")
@@ -32,7 +32,7 @@ public static class Host
 		{
 			switch (a[0])
 			{
-				case "frames": Frames(a.Length > 1 ? int.Parse(a[1]) : 1); break;
+				case "frames": Frames(a.Length > 1 ? int.Parse(a[1]) : 1, a.Length > 2 ? F(a[2]) : 60); break;
 				case "mouse": Input.mousePosition = new Vector3(F(a[1]), F(a[2])); break;
 				case "press": Input.SetButton(true); break;
 				case "release": Input.SetButton(false); break;
@@ -51,10 +51,10 @@ public static class Host
 		return true;
 	}
 
-	/// <summary>Runs n frames of 1/60 s (the engine prints what a script throws and goes on).</summary>
-	public static void Frames(int n)
+	/// <summary>Runs n frames of 1/fps s, 1/60 unless given (the engine prints what a script throws and goes on).</summary>
+	public static void Frames(int n, float fps = 60)
 	{
-		for (int i = 0; i < n; i++) Engine.Frame(1 / 60f);
+		for (int i = 0; i < n; i++) Engine.Frame(1 / fps);
 	}
 
 	/// <summary>Runs an action and prints any exception (inner exception, type, message, top frame).</summary>

@@ -79,7 +79,7 @@ public class computerPuzzle : MonoBehaviour
         {
             aa = 30;
         }
-        boxx[2].transform.localPosition += new Vector3((aa - boxx[2].transform.localPosition.x) * 0.1f, cc);
+        boxx[2].transform.localPosition += new Vector3((aa - boxx[2].transform.localPosition.x) * 0.1f, 0);
 
         if (connected)
         {

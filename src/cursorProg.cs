@@ -103,7 +103,7 @@ public class cursorProg : MonoBehaviour
         }
 
 
-        onlyOneDrop = 0;
+        onlyOneDrop = -1;
         ii = 0;
         while (ii <= 15)
         {
@@ -152,8 +152,7 @@ public class cursorProg : MonoBehaviour
                             bb = 4;
                             aab = false;
 
-                            // Keeps the last target in range. Since 0 stands for none, target 0 in
-                            // range also leaves all targets shown.
+                            // Keeps the last target in range; -1 stands for none.
                             onlyOneDrop = ii;
                         }
                         else
@@ -192,7 +191,7 @@ public class cursorProg : MonoBehaviour
         while (ii <= 15)
         {
 
-            if (onlyOneDrop == 0)
+            if (onlyOneDrop == -1)
             {
                 aab = true;
             }

@@ -83,9 +83,8 @@ public class drag : MonoBehaviour
         }
         else
         {
-            // Release damping is tied to the frame time: at 60 fps the factor is about 0.95 per
-            // frame. Below roughly 57 fps the factor goes above 1.
-            speedX *= 57 * Time.deltaTime;
+            // Release damping is 0.95 per 1/60 s at any frame rate, so it always stays below 1.
+            speedX *= Mathf.Pow(0.95f, 60 * Time.deltaTime);
             pressedTimer = 0;
         }
         // Request value 2 jumps the strip to maxX and is consumed by being set back to 1.
@@ -108,9 +107,9 @@ public class drag : MonoBehaviour
         else
         {
             speedX = 0;
-            // Snap eases 20% of the remaining gap per frame. For example, posiX -430 with slot
-            // size 500 rounds to slot -1 and moves to -444.
-            posiX += (((slotX * slotSizeX) - posiX) * 0.2f);
+            // Snap eases smoothness (20% by default) of the remaining gap per frame. For example,
+            // posiX -430 with slot size 500 rounds to slot -1 and moves to -444.
+            posiX += (((slotX * slotSizeX) - posiX) * smoothness);
         }
         posiX += speedX;
         if (posiX < minX)

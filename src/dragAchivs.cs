@@ -42,8 +42,8 @@ public class dragAchivs : MonoBehaviour
 
     void Start()
     {
-        sx = transform.localPosition.x;
-        sy = transform.localPosition.y;
+        posiX = sx = transform.localPosition.x;
+        posiY = sy = transform.localPosition.y;
         progAll._instance.cursorTimer = 0;
     }
 
@@ -77,8 +77,8 @@ public class dragAchivs : MonoBehaviour
         }
         else
         {
-            speedX *= 57 * Time.deltaTime;
-            speedY *= 57 * Time.deltaTime;
+            speedX *= Mathf.Pow(0.95f, 60 * Time.deltaTime);
+            speedY *= Mathf.Pow(0.95f, 60 * Time.deltaTime);
             pressedTimer = 0;
         }
         slotX = Mathf.Round(posiX / slotSizeX);
@@ -95,7 +95,7 @@ public class dragAchivs : MonoBehaviour
         else
         {
             speedX = 0;
-            posiX += (((slotX * slotSizeX) - posiX) * 0.2f);
+            posiX += (((slotX * slotSizeX) - posiX) * smoothness);
         }
         if (dragOnX)
         {

@@ -352,7 +352,7 @@ public class enemy : MonoBehaviour
                     {
                         // A new hit animation is only picked when one is not already playing, so
                         // one hit is not restarted every frame.
-                        anim = Random.Range(0, 2) + 6;
+                        anim = Random.Range(0, 3) + 6;
                     }
                 }
                 else
@@ -371,7 +371,7 @@ public class enemy : MonoBehaviour
             {
                 if (anim < 9 || anim > 11)
                 {
-                    anim = Random.Range(0, 2) + 9;
+                    anim = Random.Range(0, 3) + 9;
                 }
             }
             animLoop = false;

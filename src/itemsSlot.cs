@@ -94,8 +94,8 @@ public class itemsSlot : MonoBehaviour {
 			items[77].SetActive(false);
 			items[79].SetActive(false);
 			items[87].SetActive(false);
+			itemB = item;
 			if(item != 0){
-				itemB = item;
 				// Item ids start at 1 and items is indexed from 0, so item 3 shows items[2].
 				items[item - 1].SetActive(true);
 			}

@@ -51,7 +51,7 @@ public class lightDust : MonoBehaviour
 		timer += 1 * Time.deltaTime * speedT;
 		// A higher speedT shortens the visible phase: at 3 the timer reaches 3 in one second.
 		if(timer < 3){
-			if(GetComponent<SpriteRenderer>().color.a < 255){
+			if(GetComponent<SpriteRenderer>().color.a < 1){
 				GetComponent<SpriteRenderer>().color += new Color32(0,0,0,1);
 			}
 		}else{

@@ -24,8 +24,8 @@ public class loading : MonoBehaviour {
         { 	
             loadingBar.transform.localScale = new Vector3(async.progress * 0.9f,0.9f,0);
             // With activation held back, progress stops at 0.9, so the scene is allowed to
-            // activate once it gets there.
-            if (async.progress >= 0.9f)
+            // activate once it gets there, and the loading scene's unload is asked for once.
+            if (async.progress >= 0.9f && !async.allowSceneActivation)
             {
                 async.allowSceneActivation = true;
                 SceneManager.UnloadSceneAsync("Loading");

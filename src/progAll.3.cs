@@ -3012,7 +3012,6 @@ public partial class progAll : MonoBehaviour
 				}
 				if (craneOnAct == 2)
 				{
-					uv_item_81 += craneOn;
 					if (uv_item_81 == 1 && craneOn > 0)
 					{
 						sfxGo(103);
@@ -3021,6 +3020,7 @@ public partial class progAll : MonoBehaviour
 					{
 						sfxGo(103);
 					}
+					uv_item_81 += craneOn;
 					if (uv_item_81 < 1)
 					{
 						uv_item_81 = 1;

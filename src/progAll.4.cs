@@ -134,7 +134,8 @@ public partial class progAll : MonoBehaviour
         resH = Screen.height;
 
         // resNewW is the height a 16:9 frame of the current width would need. For 1280x720 it is
-        // 720*1280/1280 = 720, which takes the first branch with resScale 1 and no offset.
+        // 720*1280/1280 = 720, which takes the first branch with resScale 1 and no offset; every
+        // screen of 16:9 or taller takes that branch.
         float resNewW = (resW * resDefaultH) / resDefaultW;
 
         float resNewH = (resH * resDefaultW) / resDefaultH;
@@ -142,7 +143,7 @@ public partial class progAll : MonoBehaviour
         float resNewDivide;
 
         // Base case
-        if (resNewW <= resDefaultH)
+        if (resNewW <= resH)
         {
             resAdjustX = 0f;
             resAdjustY = (resNewW - resH) * 0.5f * -1;
@@ -153,8 +154,8 @@ public partial class progAll : MonoBehaviour
         }
         else
         {
-            // For wider screens resNewW is recomputed from the height. For 1920x1080 it is
-            // 1080*1280/1920 = 720, which gives resAdjustY 0 and resScale 1.
+            // For wider screens resNewW is recomputed from the height. For 2560x1080 it is
+            // 1080*1280/2560 = 540, which gives resAdjustY -90 and resScale 0.75.
             resNewW = (resH * resDefaultW) / resW;
             resAdjustX = 0f;
             resAdjustY = (resNewW - resDefaultH) / 2f;

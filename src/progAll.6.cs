@@ -405,6 +405,7 @@ public partial class progAll : MonoBehaviour {
 			// offset would add up on each call.
 			anims[45].transform.localPosition = new Vector3(422f, -117f, 0f);
 			anims[46].transform.localPosition = new Vector3(505f, -125f, 0f);
+			anims[47].transform.localPosition = new Vector3(-450f, -95f, 0f);
 			// The retry-skip path runs once, because the flag is dropped to 1. It jumps the story
 			// stage to 25 and moves the two clips 1000 units off to the right.
 			if (retrySkipAllen == 2) {
@@ -420,7 +421,6 @@ public partial class progAll : MonoBehaviour {
 			// These patrol values are set on every entry to this level, including the skip path.
 			patrolTimer = 2f;
 	        gafGo(47, "part_1", true, true, true);
-			anims[47].transform.localPosition = new Vector3(-450f, -95f, 0f);
 	        gafGo(48, "part_1", true, false, true);
 		}
 		if (lvl == 28) {

@@ -67,13 +67,13 @@ public class shootinRangePanels : MonoBehaviour {
 		            if (lvl == 50) timer *= 3;
 		            // Example: a roll of 1.0 gives 1.6 s, or 4.8 s on level 50.
 		            timer *= 1.6f;
-		            aa = 0;
+		            aa = -1;
 		            // Up to 99 random picks look for a target whose timer has run out; if none is
-		            // found, this cycle spawns nothing.
+		            // found, aa stays -1 and this cycle spawns nothing.
 		            for (ii = 0; ii < 99; ii++)
 		            {
 		                bb = Random.Range(0, boxxLength);
-		                if (aa == 0)
+		                if (aa == -1)
 		                {
 		                    if (progAll._instance.shootPanelsTimer[bb] <= 0)
 		                    {
@@ -83,8 +83,7 @@ public class shootinRangePanels : MonoBehaviour {
 		                }
 		            }
 
-		            // A pick of index 0 reads as "none found", so boxx[0] never pops up.
-		            if (aa != 0)
+		            if (aa != -1)
 		            {
 		                bb = (int) Mathf.Round(progAll._instance.shootingRangeTimer);
 		                if (bb >= 0 && bb < 20) progAll._instance.shootPanelsTimer[aa] = 1.8f;

@@ -37,7 +37,9 @@ public class storyline : MonoBehaviour
                 timer = 0;
             }
             
-            timer += 1 * Time.deltaTime;
+            // A frame counts for at most 0.1 s, the width of the narrowest cue window below, so a
+            // slow frame cannot step over a cue.
+            timer += Mathf.Min(Time.deltaTime, 0.1f);
 
             if (story == 1)
             {

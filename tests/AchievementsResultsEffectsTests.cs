@@ -53,12 +53,18 @@ public class AchievementsResultsEffectsTests : EngineTest
 	{
 		StartGame();
 		var strip = O("achievements").transform;
-		Run("click progAll switchHub 20", "frames 2", "click achievements nextSlot 1", "frames 60");
-		Assert.Equal(-170f, strip.localPosition.x, 1);
+		strip.localPosition = new Vector3(-340, 0, 0);
+		Run("click progAll switchHub 20", "frames 2");
+		Assert.Equal(-340f, strip.localPosition.x, 1);
+		Run("click achievements nextSlot 1", "frames 60");
+		Assert.Equal(-510f, strip.localPosition.x, 1);
 		Run("mouse 900 360", "press", "frames 10", "mouse 880 360", "frames 1", "mouse 860 360", "frames 1", "release", "frames 60");
-		Assert.Equal(-510f, strip.localPosition.x, 0);
+		Assert.Equal(-850f, strip.localPosition.x, 0);
 		Run("press", "frames 10", "click progAll switchHub 3", "release", "frames 2", "click progAll switchHub 20", "frames 10", "mouse 400 360", "frames 30");
-		Assert.Equal(-510f, strip.localPosition.x, 0);
+		Assert.Equal(-850f, strip.localPosition.x, 0);
+		// At 30 fps the swipe settles on a slot too.
+		Run("mouse 900 360", "press", "frames 10", "mouse 880 360", "frames 1 30", "mouse 860 360", "frames 1 30", "release", "frames 60 30");
+		Assert.Equal(-1020f, strip.localPosition.x, 0);
 	}
 
 	void Results(int chapter, string timer, string hits, string hidden)
@@ -213,6 +219,14 @@ public class AchievementsResultsEffectsTests : EngineTest
 		Run("set progAll resAdjustX 40", "click progAll switchHub 9", "frames 1");
 		foreach (var (n, x, y) in new[] { ("cornerLU", -640, 416), ("cornerRD", 640, -416), ("borderU", 0, 416), ("borderL", -640, 0) })
 			Assert.Equal(new Vector3(x, y, 0), O("resp." + n).transform.localPosition);
+		// A larger screen of the same shape gets the same scale and camera zoom.
+		var scales = (P.resScale, P.resScaleCam);
+		Engine.Reset();
+		Screen.width = 2048;
+		Screen.height = 1536;
+		try { StartGame(); }
+		finally { Screen.width = 1280; Screen.height = 720; }
+		Assert.Equal(scales, (P.resScale, P.resScaleCam));
 	}
 
 	[Fact]

@@ -66,6 +66,8 @@ public class ExplorationTests : EngineTest
 		Run("set progAll uv_slot_1 3", "frames 1");
 		Assert.False(Active("itemsSlot1.items.1"));
 		Assert.True(Active("itemsSlot1.items.2"));
+		Run("frames 30", "set progAll uv_slot_1 0", "frames 1", "set progAll uv_slot_1 3", "frames 1");
+		Assert.True(Active("itemsSlot1.items.2"));
 		Run("mouse 90 480", "press", "frames 2", "release", "frames 2");
 		Assert.Equal((10, 0), (P.hub, P.obOn));
 	}
@@ -137,6 +139,9 @@ public class ExplorationTests : EngineTest
 		Assert.False(Active("progAll.items.1"));
 		Run("set progAll uv_storyStade 12", "click progAll switchLvl 7");
 		Assert.Equal("part_3", Seq("progAll.anims.15"));
+		// A slow frame (0.2 s) at 1.07 s into story 7's stade 6 does not step over its move to stade 7.
+		Run("set progAll uv_story 7", "set progAll uv_item_85 2", "set progAll uv_storyStade 6", "frames 64", "frames 1 5", "frames 1");
+		Assert.Equal(7, P.uv_storyStade);
 	}
 
 	[Fact]

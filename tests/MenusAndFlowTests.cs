@@ -173,6 +173,11 @@ public class MenusAndFlowTests : EngineTest
 		Assert.Equal("CHAPTER - 3", Text("chapters.txxBoxx.1"));
 		Run("click chapters nextChap -1", "frames 60");
 		Assert.Equal("CHAPTER - 2", Text("chapters.txxBoxx.1"));
+		// The same swipe at 30 fps still snaps one slot on.
+		Run("mouse 700 360", "press", "frames 10", "mouse 680 360", "frames 1 30", "mouse 660 360", "frames 1 30",
+			"mouse 640 360", "frames 1 30", "release", "frames 45 30");
+		Assert.Equal("CHAPTER - 3", Text("chapters.txxBoxx.1"));
+		Run("click chapters nextChap -1", "frames 60");
 		Run("click chapters chapterGo", "frames 1");
 		Assert.Equal(16, P.hub);
 		Assert.Equal(4, P.lvl);

@@ -178,7 +178,7 @@ public class ShootingTests : EngineTest
 		AimAtEnemy("enemy.lvl3.1", 75);
 		Fire();
 		Assert.Equal(2, e.dead);
-		Assert.Contains(Seq(e.anims[0]), new[] { "part_9", "part_10" });
+		Assert.Contains(Seq(e.anims[0]), new[] { "part_9", "part_10", "part_11" });
 		Assert.False(Get<Collider2D>("enemy.lvl3.1.body").enabled || Get<Collider2D>("enemy.lvl3.1.head").enabled);
 		Assert.True(P.packageBoxx.activeSelf);
 		Run("click progAll resetEnemies", "frames 1");
@@ -211,6 +211,10 @@ public class ShootingTests : EngineTest
 		Run("click progAll buttonAct 19", "frames 1");
 		Assert.Equal((9, 100f, 2), (P.hub, P.energy, P.lvl));
 		Assert.Equal(2f, P.enemiesReset[1]);
+		// A retry in level 28 skips back to level 27 with the patrol clip 200 further on.
+		Run("click progAll switchLvl 28", "click progAll buttonAct 19");
+		Assert.Equal((27, 25), (P.lvl, P.uv_storyStade));
+		Assert.Equal(-250f, P.anims[47].transform.localPosition.x);
 	}
 
 	[Fact]
@@ -255,7 +259,6 @@ public class ShootingTests : EngineTest
 			Frames(1);
 			up = panels.FirstOrDefault(f => f.fx == 10);
 		}
-		Assert.NotEqual(0, up.nb);
 		AimAt(up.transform);
 		Fire();
 		StopFire();
@@ -270,7 +273,10 @@ public class ShootingTests : EngineTest
 		}
 		while (P.shootPanelsTimer[other.nb] > 0) Frames(1);
 		Assert.Equal("part_3", Seq(other.box));
-		Assert.Equal(0f, P.shootPanelsTimer[0]);
+		// With every other target still up, the spawn picks target 0.
+		for (int i = 1; i < 12; i++) P.shootPanelsTimer[i] = 60;
+		for (int i = 0; i < 600 && P.shootPanelsTimer[0] <= 0; i++) Frames(1);
+		Assert.Equal(10, panels[0].fx);
 		while (P.shootingRangeStade != 4f) Frames(10);
 		Assert.InRange(P.shootingRangeSpawned, 4, 99);
 		Assert.Equal((6, 6f), (P.uv_hideoutRank, P.uv_hideoutRank_1));

@@ -95,6 +95,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) => System.Math.Abs(f);
+		public static float Min(float a, float b) => System.Math.Min(a, b);
 		public static float Floor(float f) => (float)System.Math.Floor(f);
 		public static float Pow(float f, float p) => (float)System.Math.Pow(f, p);
 		public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
