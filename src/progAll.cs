@@ -581,7 +581,7 @@ public partial class progAll : MonoBehaviour
             uv_slot_11 = 0;
             uv_slot_12 = 0;
 
-            // Ammo defaults come from weaponAmmo (progAll.7) by position, so a reset gives
+            // Ammo defaults come from weaponAmmo (progAll.Dialogues.cs) by position, so a reset gives
             // uv_ammo_1 = 10, uv_ammo_2 = 24 and uv_ammo_3 = 5. Ammo is refilled even on an
             // items-only reset.
             uv_ammo_1 = weaponAmmo[0];
