@@ -14,9 +14,9 @@ public class cursorProg : MonoBehaviour
     /// held.
     /// </summary>
     private int obOn = -1;
-    private int aa, bb, cc;
+    private int aa, newState, dropDone;
     private bool aab;
-    private float aaf, bbf, ccf;
+    private float aaf, bbf, targetDist;
 
     int ii;
     int dropTargetCheck;
@@ -111,7 +111,7 @@ public class cursorProg : MonoBehaviour
             // The current sequence number is parsed from "part_N". Any sequence name not in that
             // form throws here.
             aa = int.Parse(dropTargets[ii].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.name.Replace("part_", string.Empty));
-            bb = 0;
+            newState = 0;
             aab = false;
 
             // Target states: part_1 while the cursor timer runs, outside hub 9, or when dropOn is
@@ -127,14 +127,14 @@ public class cursorProg : MonoBehaviour
                     {
                         if ((aa == 1) || (aa == 4))
                         {
-                            bb = 2;
+                            newState = 2;
                             aab = false;
                         }
                         if (aa == 2)
                         {
                             if ((dropTargets[ii].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == dropTargets[ii].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.endFrame))
                             {
-                                bb = 3;
+                                newState = 3;
                                 aab = true;
                             }
                         }
@@ -145,11 +145,11 @@ public class cursorProg : MonoBehaviour
                         // screen pixels.
                         aaf = (transform.localPosition.x - dropTargets[ii].transform.localPosition.x);
                         bbf = (transform.localPosition.y - dropTargets[ii].transform.localPosition.y);
-                        ccf = Mathf.Sqrt(Mathf.Pow(aaf, 2) + Mathf.Pow(bbf, 2));
+                        targetDist = Mathf.Sqrt(Mathf.Pow(aaf, 2) + Mathf.Pow(bbf, 2));
 
-                        if (ccf <= 160)
+                        if (targetDist <= 160)
                         {
-                            bb = 4;
+                            newState = 4;
                             aab = false;
 
                             // Keeps the last target in range; -1 stands for none.
@@ -157,7 +157,7 @@ public class cursorProg : MonoBehaviour
                         }
                         else
                         {
-                            bb = 2;
+                            newState = 2;
                             aab = false;
                         }
                     }
@@ -165,22 +165,22 @@ public class cursorProg : MonoBehaviour
                 else
                 {
 
-                    bb = 1;
+                    newState = 1;
                     aab = false;
                 }
             }
             else
             {
 
-                bb = 1;
+                newState = 1;
                 aab = false;
             }
 
             // Only a state change restarts the animation; calling setSequence every frame would
             // keep restarting it.
-            if ((bb != 0) && (aa != bb))
+            if ((newState != 0) && (aa != newState))
             {
-                gafGo(ii, "part_" + bb, true, aab);
+                gafGo(ii, "part_" + newState, true, aab);
             }
 
             ii++;
@@ -337,8 +337,8 @@ public class cursorProg : MonoBehaviour
                 dropTargetCheck = 15;
             }
 
-            // cc stays 1 unless a drop succeeds; a failed drop plays sfx 7 unless povOn is set.
-            cc = 1;
+            // dropDone stays 1 unless a drop succeeds; a failed drop plays sfx 7 unless povOn is set.
+            dropDone = 1;
             if ((dropTargetCheck != -1) && progAll._instance.lvl == dropLvl)
             {
 
@@ -359,7 +359,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 2)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         progAll._instance.uv_storyStade = 5;
 
@@ -373,7 +373,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 3)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         progAll._instance.removeItem(obOn);
                         progAll._instance.dialGo(94);
@@ -384,7 +384,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 6)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         progAll._instance.uv_storyStade = 11;
 
@@ -393,7 +393,7 @@ public class cursorProg : MonoBehaviour
                     }
                     if (obOn == 13)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         progAll._instance.sfxGo(49, 1, false, 0);
 
@@ -406,7 +406,7 @@ public class cursorProg : MonoBehaviour
                     }
                     if (obOn == 14)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         progAll._instance.sfxGo(48, 1, false, 0);
 
@@ -419,7 +419,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 15)
                     {
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.sfxGo(56, 1, false, 0);
                         progAll._instance.uv_item_20 = 6;
                         progAll._instance.uv_item_22 = 2;
@@ -435,7 +435,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 17)
                     {
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.sfxGo(29, 1, false, 0);
                         progAll._instance.removeItem(obOn);
                         progAll._instance.placeInSlot(15);
@@ -448,7 +448,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 19)
                     {
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.removeItem(obOn);
                         progAll._instance.uv_item_20 = 4;
 
@@ -456,7 +456,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 25)
                     {
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.removeItem(obOn);
                         progAll._instance.uv_item_24 = 2;
                         progAll._instance.transitionGo(3);
@@ -466,7 +466,7 @@ public class cursorProg : MonoBehaviour
 
                     if (obOn == 31)
                     {
-                        cc = 2;
+                        dropDone = 2;
 
                         if (progAll._instance.lvl == 21)
                         {
@@ -494,7 +494,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 60)
                     {
                         aa = 1;
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.uv_item_60 = 1;
                         progAll._instance.cursorTimer = 3;
                         progAll._instance.removeItem(obOn);
@@ -505,7 +505,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 72)
                     {
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.sfxGo(100, 1, false, 0);
                         progAll._instance.transitionGo(3);
                         progAll._instance.uv_item_83 = 2;
@@ -517,7 +517,7 @@ public class cursorProg : MonoBehaviour
                     {
                         aa = 1;
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.sfxGo(97, 1, false, 0);
                         progAll._instance.transitionGo(3);
 
@@ -530,7 +530,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 78)
                     {
                         aa = 1;
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.transitionGo(3);
                         progAll._instance.uv_item_74 = 2;
                         progAll._instance.gafGo(54, "part_3");
@@ -543,7 +543,7 @@ public class cursorProg : MonoBehaviour
                     if (obOn == 80)
                     {
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.removeItem(obOn);
                         progAll._instance.transitionGo(3);
 
@@ -554,7 +554,7 @@ public class cursorProg : MonoBehaviour
                     {
                         aa = 1;
 
-                        cc = 2;
+                        dropDone = 2;
                         progAll._instance.removeItem(obOn);
                         progAll._instance.sfxGo(8, 1, false, 0);
                         progAll._instance.transitionGo(3);
@@ -572,7 +572,7 @@ public class cursorProg : MonoBehaviour
                 }
             }
 
-            if ((cc == 1) && !progAll._instance.povOn)
+            if ((dropDone == 1) && !progAll._instance.povOn)
             {
                 progAll._instance.sfxGo(7, 1, false, 0);
             }

@@ -32,7 +32,7 @@ public class enemy : MonoBehaviour
     float bb = 1;
     float cc = 1;
     float dd = 1;
-    string ee = "";
+    string currentSeq = "";
     float ff = 1;
     float gg = 1;
 
@@ -387,8 +387,8 @@ public class enemy : MonoBehaviour
             {
                 animLoop = true;
             }
-            ee = anims[0].GetComponent<GAFMovieClip>().currentSequence.name;
-            if (ee != "part_" + anim)
+            currentSeq = anims[0].GetComponent<GAFMovieClip>().currentSequence.name;
+            if (currentSeq != "part_" + anim)
             {
                 gafGo(0, "part_" + anim, true, animLoop);
             }

@@ -13,8 +13,8 @@ public class storyline : MonoBehaviour
     int story;
     int stade;
     float timer;
-    int aa;
-    string ee;
+    int objective;
+    string objectiveText;
     public GameObject obTxx;
 	// Use this for initialization
 	void Start ()
@@ -987,44 +987,44 @@ public class storyline : MonoBehaviour
 			}
 			
 			
-            // Objective text: aa picks a tx category 3 entry for the current story step. 0 clears
+            // Objective text: objective picks a tx category 3 entry for the current story step. 0 clears
             // the text, and that happens whenever the player cannot act or is away from hub 9.
-            aa = 0;
+            objective = 0;
 
             if (progAll._instance.act == 1 && progAll._instance.pausedd==1 && progAll._instance.cursorTimer <= 0&& progAll._instance.hub==9)
 			{		
-                if (story == 1 && stade == 2) aa = 1;
-                if (story == 1 && stade == 4) aa = 2;
-                if (story == 1 && stade == 5 && progAll._instance.lvl==1) aa = 3;
-                if (story == 2 && stade >= 6 && stade <= 9) aa = 4;
-                if (story == 2 && stade >= 10) aa = 5;
-                if (story == 3 && stade >= 2 && stade <= 5) aa = 6;
-                if (story == 3 && stade >= 6) aa = 5;
-                if (story == 4 && stade >= 2 && stade <= 5) aa = 7;
-                if (story == 4 && stade >= 10) aa = 8;
-				if (story == 5 ) aa = 9;
-				if (story == 6 ) aa = 9;
+                if (story == 1 && stade == 2) objective = 1;
+                if (story == 1 && stade == 4) objective = 2;
+                if (story == 1 && stade == 5 && progAll._instance.lvl==1) objective = 3;
+                if (story == 2 && stade >= 6 && stade <= 9) objective = 4;
+                if (story == 2 && stade >= 10) objective = 5;
+                if (story == 3 && stade >= 2 && stade <= 5) objective = 6;
+                if (story == 3 && stade >= 6) objective = 5;
+                if (story == 4 && stade >= 2 && stade <= 5) objective = 7;
+                if (story == 4 && stade >= 10) objective = 8;
+				if (story == 5 ) objective = 9;
+				if (story == 6 ) objective = 9;
 
                 // obMem and obBufferTimer only record the last objective chosen; the text below is
-                // set from aa whatever they hold.
-                if (obMem != aa && obBufferTimer > 0)
+                // set from objective whatever they hold.
+                if (obMem != objective && obBufferTimer > 0)
                 {
                     obBufferTimer -= 1 * Time.deltaTime;
-                    obMem = aa;
+                    obMem = objective;
                     obBufferTimer = 0.1f;
                 }
             }
 
-            if (aa != 0)
+            if (objective != 0)
             {
-                ee = "[ - ] " + progAll._instance.tx(aa, 2, 3);
+                objectiveText = "[ - ] " + progAll._instance.tx(objective, 2, 3);
             }
             else
             {
-                ee = ""; 
+                objectiveText = ""; 
             }
 
-            obTxx.GetComponent<Text>().text = "" + ee;
+            obTxx.GetComponent<Text>().text = "" + objectiveText;
         }
     }
     void dialGo(int nb)
@@ -1035,10 +1035,10 @@ public class storyline : MonoBehaviour
     /// Sets the global story position. The timer reset is needed because the change check at the
     /// top of Update does not run until the next frame.
     /// </summary>
-    void storyGo(int nb1, int nb2, float nb3 = 0)
+    void storyGo(int newStory, int newStade, float timerStart = 0)
     {
-        progAll._instance.uv_story = nb1;
-        progAll._instance.uv_storyStade = nb2;
-        timer = nb3;
+        progAll._instance.uv_story = newStory;
+        progAll._instance.uv_storyStade = newStade;
+        timer = timerStart;
     }
 }
