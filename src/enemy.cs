@@ -172,8 +172,7 @@ public class enemy : MonoBehaviour
                     dd = sizeMax.transform.localPosition.y;
                     // Random spawn position. X counts from sizeMin and y from sizeMax, so sizeMax
                     // should be the lower of the two y positions.
-                    Vector2 posi = new Vector2(Random.Range(0, Mathf.Abs(aa - bb)) + aa, Random.Range(0, Mathf.Abs(cc - dd)) + dd);
-                    transform.localPosition = posi;
+                    transform.localPosition = new Vector2(Random.Range(0, Mathf.Abs(aa - bb)) + aa, Random.Range(0, Mathf.Abs(cc - dd)) + dd);
                     walkX = transform.localPosition.x;
                     walkY = transform.localPosition.y;
                     gafGo(0, "part_" + anim, true, true);
