@@ -2023,7 +2023,7 @@ public partial class progAll : MonoBehaviour
 			if (anims[70].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber >= 2 && anims[70].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber <= 65)
 			{
 				// Shake fades linearly from about 0.2 at frame 2 to 0 at frame 65.
-				shake = (65f - (float)anims[70].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber) * 0.2f / 65f;
+				shake = (65f - anims[70].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber) * 0.2f / 65f;
 			}
 			seqEnd(70, 2);
 			seqEnd(71, 4, true, -3);
@@ -2454,7 +2454,7 @@ public partial class progAll : MonoBehaviour
 				if (aa == 2)
 				{
 					// Shots are ignored while the cursor lock has more than 0.5 s left.
-					if ((double)cursorTimer <= 0.5)
+					if (cursorTimer <= 0.5)
 					{
 						if (energy > 0f && cooling <= 0f && fromUnpressed >= 2)
 						{
@@ -2513,7 +2513,7 @@ public partial class progAll : MonoBehaviour
 								// collider's tag decides between body (1), head (2) and shooting
 								// panel.
 								RaycastHit2D raycastHit2D = Physics2D.Raycast(pos1, Vector3.forward);
-								if ((bool)raycastHit2D.collider)
+								if (raycastHit2D.collider)
 								{
 									aa = 0;
 									if (raycastHit2D.collider.tag == "hittEnemy")
@@ -2715,11 +2715,11 @@ public partial class progAll : MonoBehaviour
 		}
 		// Each weapon's section of anims[4] is 300 frames long. Frames 88, 112 and 135 within a
 		// section loop back to its first part.
-		if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 88 + (weaponOnPov() * 300 - 300))
+		if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 88 + (weaponOnPov() * 300 - 300))
 		{
 			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, true);
 		}
-		if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 112 + (weaponOnPov() * 300 - 300) || (long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 135 + (weaponOnPov() * 300 - 300))
+		if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 112 + (weaponOnPov() * 300 - 300) || anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 135 + (weaponOnPov() * 300 - 300))
 		{
 			gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 1), true, true, true);
 		}
@@ -2727,11 +2727,11 @@ public partial class progAll : MonoBehaviour
 		{
 			// With no threat left, the clip moves to the lowering part (6) and loops from section
 			// frame 216 to 300.
-			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber < 196 + (weaponOnPov() * 300 - 300))
+			if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber < 196 + (weaponOnPov() * 300 - 300))
 			{
 				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 6), true, true, true);
 			}
-			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 300 + (weaponOnPov() * 300 - 300))
+			if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 300 + (weaponOnPov() * 300 - 300))
 			{
 				anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay((uint)(216 + (weaponOnPov() * 300 - 300)));
 			}
@@ -2740,12 +2740,12 @@ public partial class progAll : MonoBehaviour
 		{
 			// Death plays part 5 of the weapon's section. The game-over hub opens only after 2 s
 			// spent on section frame 195.
-			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber <= 135 + (weaponOnPov() * 300 - 300))
+			if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber <= 135 + (weaponOnPov() * 300 - 300))
 			{
 				gafGo(4, "part_" + (weaponOnPov() * 10 - 10 + 5), true, false, true);
 				deadCooling = 2f;
 			}
-			if ((long)anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 195 + (weaponOnPov() * 300 - 300))
+			if (anims[4].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == 195 + (weaponOnPov() * 300 - 300))
 			{
 				if (deadCooling > 0f)
 				{
@@ -2853,7 +2853,7 @@ public partial class progAll : MonoBehaviour
 					}
 					// Patrol faces right at stage 1 (scale 0.16) and left at stage 3 (-0.16). Each
 					// step moves it 2 units per frame, and 8 when running.
-					aaf = 0.16f * ((float)patrolStade - 2f) * -1f;
+					aaf = 0.16f * (patrolStade - 2f) * -1f;
 					anims[47].transform.localScale = new Vector3(aaf, 0.16f, 0.16f);
 					patrolStade++;
 					gafGo(47, "part_" + (1 + patrolRun), true, true, true);
@@ -2900,7 +2900,7 @@ public partial class progAll : MonoBehaviour
 		{
 			// Crane height target falls 35 per step of item 82 and 75 for item 81. It eases 1% of
 			// the gap per frame.
-			aaf = 0f - 35f * (float)(uv_item_82 - 1) - 75f * (float)(uv_item_81 - 1);
+			aaf = 0f - 35f * (uv_item_82 - 1) - 75f * (uv_item_81 - 1);
 			craneY += (aaf - craneY) * 0.01f;
 			boxx[56].transform.localPosition = new Vector3(0f, craneY, 0f);
 			if (uv_item_82 == 1)
