@@ -1492,10 +1492,6 @@ public partial class progAll : MonoBehaviour
 		{
 			music = 12;
 		}
-		if (lvl == 28)
-		{
-			music = 12;
-		}
 		if (lvl == 29)
 		{
 			music = 13;
