@@ -94,8 +94,8 @@ public class clock : MonoBehaviour
             // time.
             multi = ((hourReach - hour) * 60 + (minReach - min)) * 1;
 
-            animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay((uint)1);
-            animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay((uint)1);
+            animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
+            animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
         }
 
         // aa 2 means still counting. The hour is compared first; minutes only count once the
@@ -128,7 +128,7 @@ public class clock : MonoBehaviour
                 if (coolingMin <= 0)
                 {
                     coolingMin = 0.1f;
-                    animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay((uint)1);
+                    animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
                 }
 
                 // Minutes past 60 are dropped, not carried: 55+5 gives the next hour and 0. A
@@ -141,7 +141,7 @@ public class clock : MonoBehaviour
                     if (coolingHour <= 0)
                     {
                         coolingHour = 0.1f;
-                        animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay((uint)1);
+                        animPanel_1.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
                     }
 
                 }

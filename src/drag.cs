@@ -142,7 +142,7 @@ public class drag : MonoBehaviour
                 aa = 0;
             }
             boxxOpacity[ii] += ((aa - boxxOpacity[ii]) * 0.2f);
-            boxx[ii].GetComponent<SpriteRenderer>().color = (Color32)new Color32((byte)0, (byte)0, (byte)0, (byte)boxxOpacity[ii]);
+            boxx[ii].GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, (byte)boxxOpacity[ii]);
         }
 
         // Request value 2 forces the stats panel to be rebuilt even if the slot has not changed.
