@@ -60,11 +60,11 @@ public class setTx : MonoBehaviour
             {
                 // The second string index is offset by muzOn, so muzOn 0 reads entry 20 and muzOn
                 // 1 reads entry 21.
-                txxBoxx.GetComponent<Text>().text = "" + progAll._instance.tx(19, aa, txCategory) + " " + progAll._instance.tx(20 + progAll._instance.muzOn, aa, txCategory); ;
+                txxBoxx.GetComponent<Text>().text = "" + progAll._instance.tx(19, aa, txCategory) + " " + progAll._instance.tx(20 + progAll._instance.muzOn, aa, txCategory);
             }
             if (customFx == 102)
             {
-                txxBoxx.GetComponent<Text>().text = "" + progAll._instance.tx(20, aa, txCategory)+" "+ progAll._instance.tx(20+progAll._instance.sfxOn,aa,txCategory);;
+                txxBoxx.GetComponent<Text>().text = "" + progAll._instance.tx(20, aa, txCategory)+" "+ progAll._instance.tx(20+progAll._instance.sfxOn,aa,txCategory);
             }
             if (customFx == 103)
             {
