@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class clock : MonoBehaviour
 {
-    private int resett = 2, aa;
+    private int resett = 2, countState;
     private string ee;
     private float mili, multi;
     private int min;
@@ -98,19 +98,19 @@ public class clock : MonoBehaviour
             animPanel_2.GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1);
         }
 
-        // aa 2 means still counting. The hour is compared first; minutes only count once the
+        // countState 2 means still counting. The hour is compared first; minutes only count once the
         // target hour is reached.
-        aa = 1;
+        countState = 1;
         if (hour < hourReach)
         {
-            aa = 2;
+            countState = 2;
         }
         else if (min < minReach)
         {
-            aa = 2;
+            countState = 2;
         }
 
-        if (aa == 2)
+        if (countState == 2)
         {
 
             shake();

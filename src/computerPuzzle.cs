@@ -14,8 +14,8 @@ public class computerPuzzle : MonoBehaviour
     private int position_2 = 1;
     private int memItem27;
     private float aa;
-    private float bb;
-    private float cc;
+    private float stepX;
+    private float stepY;
     float[] barPosiX_1 = { 0, 22, 19, 16 };
     float[] barPosiY_1 = { 0, 18, -10, -41 };
 
@@ -39,13 +39,13 @@ public class computerPuzzle : MonoBehaviour
         // Each bar moves 10% of its remaining distance per frame, so a bar 20 units away moves 2.
         // The speed depends on frame rate.
         aa = 0.1f;
-        bb = (barPosiX_1[position_1] - bar_1.transform.localPosition.x) * aa;
-        cc = (barPosiY_1[position_1] - bar_1.transform.localPosition.y) * aa;
-        bar_1.transform.localPosition += new Vector3(bb, cc);
+        stepX = (barPosiX_1[position_1] - bar_1.transform.localPosition.x) * aa;
+        stepY = (barPosiY_1[position_1] - bar_1.transform.localPosition.y) * aa;
+        bar_1.transform.localPosition += new Vector3(stepX, stepY);
 
-        bb = (barPosiX_2[position_2] - bar_2.transform.localPosition.x) * aa;
-        cc = (barPosiY_2[position_2] - bar_2.transform.localPosition.y) * aa;
-        bar_2.transform.localPosition += new Vector3(bb, cc);
+        stepX = (barPosiX_2[position_2] - bar_2.transform.localPosition.x) * aa;
+        stepY = (barPosiY_2[position_2] - bar_2.transform.localPosition.y) * aa;
+        bar_2.transform.localPosition += new Vector3(stepX, stepY);
 
         if ((position_1 == 3) && (position_2 == 1))
         {

@@ -15,8 +15,8 @@ public class customFx : MonoBehaviour
     bool aab;
     private int bb;
     private int aa = 1;
-    private float aaf;
-    private float bbf;
+    private float dx;
+    private float dy;
     void Start()
     {
     }
@@ -172,11 +172,11 @@ public class customFx : MonoBehaviour
         {
             if (progAll._instance.pressed == 2)
             {
-                aaf = (transform.localPosition.x - progAll._instance.cursor.transform.localPosition.x);
-                bbf = (transform.localPosition.y - progAll._instance.cursor.transform.localPosition.y);
+                dx = (transform.localPosition.x - progAll._instance.cursor.transform.localPosition.x);
+                dy = (transform.localPosition.y - progAll._instance.cursor.transform.localPosition.y);
                 // Consuming pressed (2 to 1) means only the first button within 45 units acts on a
                 // press.
-                if (Mathf.Sqrt(Mathf.Pow(aaf, 2) + Mathf.Pow(bbf, 2)) <= 45f)
+                if (Mathf.Sqrt(Mathf.Pow(dx, 2) + Mathf.Pow(dy, 2)) <= 45f)
                 {
                     progAll._instance.pressed = 1;
                     progAll._instance.buttonAct(1);

@@ -17,7 +17,7 @@ public class itemsSlot : MonoBehaviour {
 	public GameObject[] items;
 	public GameObject[] boxx;
 	private int item;
-	private int itemB;
+	private int shownItem;
 	private float realX;
 	private float realY;
 	private float onOb;
@@ -71,7 +71,7 @@ public class itemsSlot : MonoBehaviour {
 
 		// Redraws only when the held item changes, or when a refresh of every slot is requested
 		// with the value 2.
-		if(itemB != item || progAll._instance.refreshAllItemSlotsGo == 2){
+		if(shownItem != item || progAll._instance.refreshAllItemSlotsGo == 2){
 			// Only these entries are hidden before the new one is shown, so only these indexes can
 			// ever be shown here.
 			items[1].SetActive(false);
@@ -94,7 +94,7 @@ public class itemsSlot : MonoBehaviour {
 			items[77].SetActive(false);
 			items[79].SetActive(false);
 			items[87].SetActive(false);
-			itemB = item;
+			shownItem = item;
 			if(item != 0){
 				// Item ids start at 1 and items is indexed from 0, so item 3 shows items[2].
 				items[item - 1].SetActive(true);

@@ -15,13 +15,13 @@ public class movingMcs : MonoBehaviour {
 	public GameObject[] gaf;
 	private float[] canTrigger = new float[10];
 	private int ii;
-	private int aa;
-	private bool aab;
-	private int bb;
+	private int currentSeq;
+	private bool nextLoops;
+	private int nextSeq;
 	private string ee;
-	private float aaf;
-	private float bbf;
-	private float ccf;
+	private float dx;
+	private float dy;
+	private float dist;
 	private float sx;
 	private float sy;
 	// Use this for initialization
@@ -38,53 +38,53 @@ public class movingMcs : MonoBehaviour {
 		ii = 0;
 		while(ii <= 9){
 			//starting var
-			aa = int.Parse(gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.name.Replace("part_",string.Empty));
-			bb = 0;
-			// bb is the sequence to switch to; 0 means keep the current one.
+			currentSeq = int.Parse(gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.name.Replace("part_",string.Empty));
+			nextSeq = 0;
+			// nextSeq is the sequence to switch to; 0 means keep the current one.
 			if(progAll._instance.movingMcOn[ii] == 1){
-				bb = 1;
-				aab = false;
+				nextSeq = 1;
+				nextLoops = false;
 			}else{
 				sx = progAll._instance.movingMcX[ii] * progAll._instance.resScaleCam + progAll._instance.cntSx;
 				sy = progAll._instance.movingMcY[ii] * progAll._instance.resScaleCam + progAll._instance.cntSy;
 				gaf[ii].transform.localPosition = new Vector3(sx,sy,0);
 				// A found object plays part_1 and becomes 2 once pressed within 250 units of it.
 				if(progAll._instance.movingMcFound[progAll._instance.movingMcID[ii]] == 1){
-					bb = 1;
-					aab = false;
+					nextSeq = 1;
+					nextLoops = false;
 					if(progAll._instance.pressed == 2){
-						aaf = progAll._instance.cursor.transform.localPosition.x - gaf[ii].transform.localPosition.x;
-						bbf = progAll._instance.cursor.transform.localPosition.y - gaf[ii].transform.localPosition.y;
-						ccf = Mathf.Sqrt(Mathf.Pow(aaf, 2) + Mathf.Pow(bbf, 2));
-						if(ccf <= 250){
+						dx = progAll._instance.cursor.transform.localPosition.x - gaf[ii].transform.localPosition.x;
+						dy = progAll._instance.cursor.transform.localPosition.y - gaf[ii].transform.localPosition.y;
+						dist = Mathf.Sqrt(Mathf.Pow(dx, 2) + Mathf.Pow(dy, 2));
+						if(dist <= 250){
 							progAll._instance.movingMcFound[progAll._instance.movingMcID[ii]] = 2;
 						}
 					}
 				}else{
 					// Sequences 1 and 4 fall back to 2, and once 2 reaches its last frame, 3
 					// loops.
-					if(aa == 1 || aa == 4){
-						bb = 2;
-						aab = false;
+					if(currentSeq == 1 || currentSeq == 4){
+						nextSeq = 2;
+						nextLoops = false;
 					}
-					if(aa == 2 && gaf[ii].GetComponent<GAFBakedMovieClip>().currentFrameNumber == gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.endFrame){
-						bb = 3;
-						aab = true;
+					if(currentSeq == 2 && gaf[ii].GetComponent<GAFBakedMovieClip>().currentFrameNumber == gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.endFrame){
+						nextSeq = 3;
+						nextLoops = true;
 					}
 
 					if(progAll._instance.pressed == 2){
 						// Holding only counts if the press began while already within 120 units;
 						// moving away cancels it until the press is released.
 						if(canTrigger[ii] == 2){
-							aaf = progAll._instance.cursor.transform.localPosition.x - gaf[ii].transform.localPosition.x;
-							bbf = progAll._instance.cursor.transform.localPosition.y - gaf[ii].transform.localPosition.y;
-							ccf = Mathf.Sqrt(Mathf.Pow(aaf, 2) + Mathf.Pow(bbf, 2));
-							if(ccf <= 120){
-								bb = 4;
-								aab = false;
+							dx = progAll._instance.cursor.transform.localPosition.x - gaf[ii].transform.localPosition.x;
+							dy = progAll._instance.cursor.transform.localPosition.y - gaf[ii].transform.localPosition.y;
+							dist = Mathf.Sqrt(Mathf.Pow(dx, 2) + Mathf.Pow(dy, 2));
+							if(dist <= 120){
+								nextSeq = 4;
+								nextLoops = false;
 								
 								//trigger when holding - 120
-								if(aa == 4 && gaf[ii].GetComponent<GAFBakedMovieClip>().currentFrameNumber == gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.endFrame){
+								if(currentSeq == 4 && gaf[ii].GetComponent<GAFBakedMovieClip>().currentFrameNumber == gaf[ii].GetComponent<GAFBakedMovieClip>().currentSequence.endFrame){
 									progAll._instance.holdComplete(progAll._instance.movingMcAct[ii]);
 									progAll._instance.pressed = 1;
 								}
@@ -99,8 +99,8 @@ public class movingMcs : MonoBehaviour {
 			}
 			// The sequence is restarted only when it changes, so a playing one is not reset each
 			// frame.
-			if(bb != 0 && aa != bb){
-				gafGo(ii,"part_" + bb,true,aab);
+			if(nextSeq != 0 && currentSeq != nextSeq){
+				gafGo(ii,"part_" + nextSeq,true,nextLoops);
 			}
 			ii++;
 		}

@@ -13,7 +13,7 @@ public class weaponEquip : MonoBehaviour
 
     private float timerClose;
 
-    private float aa,bb,cc;
+    private float dx,dy,dist;
 
     private bool aab;
 
@@ -48,15 +48,15 @@ public class weaponEquip : MonoBehaviour
         // Setting pressed to 1 consumes the press, so slots updating later in the frame ignore it.
         if(aab == true && progAll._instance.pressed == 2)
         {
-            aa = progAll._instance.cursor.transform.localPosition.x - this.transform.localPosition.x;
+            dx = progAll._instance.cursor.transform.localPosition.x - this.transform.localPosition.x;
 
-            bb = progAll._instance.cursor.transform.localPosition.y - this.transform.localPosition.y;
+            dy = progAll._instance.cursor.transform.localPosition.y - this.transform.localPosition.y;
 
-            // This compares local positions, so cursor and slot must share a parent. With aa=30
-            // and bb=40, cc=50, which still counts as a hit.
-            cc = Mathf.Sqrt ( Mathf.Pow (aa, 2) + Mathf.Pow (bb, 2));
+            // This compares local positions, so cursor and slot must share a parent. With dx=30
+            // and dy=40, dist=50, which still counts as a hit.
+            dist = Mathf.Sqrt ( Mathf.Pow (dx, 2) + Mathf.Pow (dy, 2));
 
-            if (cc<=50)
+            if (dist<=50)
             {
                 progAll._instance.pressed = 1;
 

@@ -10,7 +10,7 @@ public class weaponInter : MonoBehaviour
 
     private int ii,aa,bb,cc,dd;
 
-    private string ee;
+    private string seqName;
 
     private bool aab;
     // Start is called before the first frame update
@@ -84,13 +84,13 @@ public class weaponInter : MonoBehaviour
         }
 
         // anims[90] must carry a GAFBakedMovieClip.
-        ee = progAll._instance.anims[90].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.name;
+        seqName = progAll._instance.anims[90].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.name;
 
         // Checking the current sequence first keeps the clip from restarting every frame. Empty
         // ammo plays part_2, otherwise part_1 plays only while reloading is 1.
         if(aa<=0)
         {
-            if(ee!="part_2")
+            if(seqName!="part_2")
             {
                 progAll._instance.gafGo(90,"part_2",false,false,true);
             }
@@ -99,7 +99,7 @@ public class weaponInter : MonoBehaviour
         {
             if(progAll._instance.reloading == 1)
             {
-                if(ee!="part_1")
+                if(seqName!="part_1")
                 {
                     progAll._instance.gafGo(90,"part_1",true,false,true);
                 }
