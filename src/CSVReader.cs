@@ -10,23 +10,23 @@ public class CSVReader {
 	static List<List<string>> grid;
 
 	static void loadGrid() {
-		string tt = Resources.Load<TextAsset>("texts").text;
+		string text = Resources.Load<TextAsset>("texts").text;
 		grid = new List<List<string>>();
 		List<string> row = new List<string>();
 		string cell = "";
 		bool quoted = false;
-		for (int ii = 0; ii < tt.Length; ii++) {
-			char cc = tt[ii];
+		for (int ii = 0; ii < text.Length; ii++) {
+			char cc = text[ii];
 			if (quoted) {
 				// "" inside quotes is one quote; commas and line breaks stay in the cell.
-				if (cc == '"' && ii + 1 < tt.Length && tt[ii + 1] == '"') { cell += '"'; ii++; }
+				if (cc == '"' && ii + 1 < text.Length && text[ii + 1] == '"') { cell += '"'; ii++; }
 				else if (cc == '"') { quoted = false; }
 				else { cell += cc; }
 			}
 			else if (cc == '"') { quoted = true; }
 			else if (cc == ',') { row.Add(cell); cell = ""; }
 			else if (cc == '\r' || cc == '\n') {
-				if (cc == '\r' && ii + 1 < tt.Length && tt[ii + 1] == '\n') { ii++; }
+				if (cc == '\r' && ii + 1 < text.Length && text[ii + 1] == '\n') { ii++; }
 				row.Add(cell); cell = "";
 				grid.Add(row); row = new List<string>();
 			}

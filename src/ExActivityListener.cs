@@ -10,9 +10,9 @@ public class ExActivityListener : AndroidJavaProxy {
     /// <summary>
     /// Method name must match the Java interface method, as calls are routed by name.
     /// </summary>
-    public void sendToUnity(string ss) {
-        Debug.Log("=============="+ss);
-        AdsManagerInfo.Instance.ReceiveJavaMessage(ss);
+    public void sendToUnity(string message) {
+        Debug.Log("=============="+message);
+        AdsManagerInfo.Instance.ReceiveJavaMessage(message);
     }
 
 }

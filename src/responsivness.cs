@@ -19,7 +19,7 @@ public class responsivness : MonoBehaviour
     public int customFx = 0;
     private float sx;
     private float sy;
-    private float ss;
+    private float startScale;
 
     /// <summary>
     /// Caches the layout position and scale once. Update then always offsets from these values
@@ -30,7 +30,7 @@ public class responsivness : MonoBehaviour
     {
         this.sx = base.gameObject.transform.localPosition.x;
         this.sy = base.gameObject.transform.localPosition.y;
-		this.ss = base.gameObject.transform.localScale.y;
+		this.startScale = base.gameObject.transform.localScale.y;
         return;
     }
 
@@ -68,7 +68,7 @@ public class responsivness : MonoBehaviour
         if (this.bgScale) {
             // Both x and y come from the cached y scale, so an element with unequal x and y scale
             // becomes uniform once it is scaled here.
-            base.gameObject.transform.localScale = new Vector3(this.ss * progAll._instance.resScale, this.ss * progAll._instance.resScale, 1f);
+            base.gameObject.transform.localScale = new Vector3(this.startScale * progAll._instance.resScale, this.startScale * progAll._instance.resScale, 1f);
         }
         // The whole condition holds only when customFx is 1. It zooms the cached position about
         // the origin and then shifts it by cntSx and cntSy. For example, sx 100 with zoomed 1.5

@@ -18,7 +18,7 @@ public class transitions : MonoBehaviour
         
     }
 
-    private byte aaByte;
+    private byte alpha;
 
     // Update is called once per frame
     void Update()
@@ -29,7 +29,7 @@ public class transitions : MonoBehaviour
         {
             resett = 1;
 
-            aaByte = 255;
+            alpha = 255;
 
             timer = 0;
         }
@@ -51,11 +51,11 @@ public class transitions : MonoBehaviour
         {
             // This steps per frame, not per second. 255 is a multiple of 5, so alpha reaches
             // exactly 0 after 51 frames.
-            aaByte -= 5;
+            alpha -= 5;
 
-            img.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,aaByte);
+            img.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,alpha);
 
-            if (aaByte<=0)
+            if (alpha<=0)
             {
                 resett = 2;
 
