@@ -20,8 +20,7 @@ public class jsonSave : MonoBehaviour{
 	}
 	
 	public void saveGo(){
-		string stuff = JsonUtility.ToJson(savestuff);
-		PlayerPrefs.SetString("savedVars",stuff);
+		PlayerPrefs.SetString("savedVars",JsonUtility.ToJson(savestuff));
 	}
 	
 	public void loadGo(){
