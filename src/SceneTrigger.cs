@@ -22,6 +22,5 @@ public class SceneTrigger : MonoBehaviour
     public void loadScene()
     {
             SceneManager.LoadScene(sceneName);
-        return;
 	}
 }

@@ -31,7 +31,6 @@ public class responsivness : MonoBehaviour
         this.sx = base.gameObject.transform.localPosition.x;
         this.sy = base.gameObject.transform.localPosition.y;
 		this.startScale = base.gameObject.transform.localScale.y;
-        return;
     }
 
     /// <summary>
@@ -76,6 +75,5 @@ public class responsivness : MonoBehaviour
         if ((this.customFx != 0) && (this.customFx == 1)) {
             base.gameObject.transform.localPosition = new Vector3(((this.sx * progAll._instance.zoomed) + progAll._instance.cntSx), ((this.sy * progAll._instance.zoomed) + progAll._instance.cntSy), 0f);
         }
-        return;
     }
 }
