@@ -1484,50 +1484,50 @@ public partial class progAll : MonoBehaviour
     }
 
 	/// <summary>
-	/// Returns the localized string for text id nb. typee selects a block of rows in the language
+	/// Returns the localized string for text id nb. category selects a block of rows in the language
 	/// table: 1 gives row nb, 2 gives nb + 200, 3 gives nb + 500, 4 gives nb + 550, 5 gives nb +
-	/// 700 and 6 gives nb + 749. Any other typee gives row nb - 1. For example, tx(5, 1, 2) reads
+	/// 700 and 6 gives nb + 749. Any other category gives row nb - 1. For example, tx(5, 1, 2) reads
 	/// row 205 and also positions the dialogue for line 5. upper 2 gives the text in upper case.
 	/// </summary>
-	public string tx(int nb, int upper = 1, int typee = 1)
+	public string tx(int nb, int upper = 1, int category = 1)
     {
         string resx = string.Empty;
-        int zap = nb;
+        int csvLine = nb;
         // Each block has a limited width before it runs into the next one. Type 1 ids from 1 to
         // 200 stay below the first dialogue row. Type 2 ids from 1 to 300 map to rows 201 to 500.
         // Type 3 ids from 1 to 50 map to rows 501 to 550. Type 4 ids from 1 to 150 map to rows 551
         // to 700. Type 5 ids from 1 to 49 map to rows 701 to 749, since type 6 id 1 already maps
         // to row 750.
-        if (typee == 1)
+        if (category == 1)
         {
-            zap = zap + 1;
+            csvLine = csvLine + 1;
         }
-        else if (typee == 2)
+        else if (category == 2)
         {
-            zap = zap + 201;
+            csvLine = csvLine + 201;
             // Dialogue text updates dialPosi and dialClose as a side effect, so the box layout is
             // chosen for the same line id whose text is about to be read.
             this.setDial(nb);
         }
-        else if (typee == 3)
+        else if (category == 3)
         {
-            zap = zap + 501;
+            csvLine = csvLine + 501;
         }
-        else if (typee == 4)
+        else if (category == 4)
         {
-            zap = zap + 551;
+            csvLine = csvLine + 551;
         }
-        else if (typee == 5)
+        else if (category == 5)
         {
-            zap = zap + 701;
+            csvLine = csvLine + 701;
         }
-        else if (typee == 6)
+        else if (category == 6)
         {
-            zap = zap + 750;
+            csvLine = csvLine + 750;
         }
         // The lookup is zero-based, which is why each offset above is one higher than the row it
-        // reaches. For example, type 1 with nb 1 gives zap 2 and reads row 1.
-        string procTxt = CSVReader.DebugOutputGrid(this.language, zap - 1);
+        // reaches. For example, type 1 with nb 1 gives csvLine 2 and reads row 1.
+        string procTxt = CSVReader.DebugOutputGrid(this.language, csvLine - 1);
         if (upper == 2) { procTxt = procTxt.ToUpper(); }
         return procTxt;
     }
