@@ -8,7 +8,7 @@ public partial class progAll : MonoBehaviour {
 	private void loadGo() {
 		if (cheatStart == 0) {
 			if (PlayerPrefs.HasKey("uv_story")) {
-				Debug.Log((object)"[X] GAME LOAD");
+				Debug.Log("[X] GAME LOAD");
 				// PlayerPrefs.GetInt returns 0 for a key that was never written, so fields added
 				// after a save was made load as 0 and no error is raised.
 				uv_story = PlayerPrefs.GetInt("uv_story");
