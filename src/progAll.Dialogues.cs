@@ -1491,7 +1491,6 @@ public partial class progAll : MonoBehaviour
 	/// </summary>
 	public string tx(int nb, int upper = 1, int category = 1)
     {
-        string resx = string.Empty;
         int csvLine = nb;
         // Each block has a limited width before it runs into the next one. Type 1 ids from 1 to
         // 200 stay below the first dialogue row. Type 2 ids from 1 to 300 map to rows 201 to 500.
