@@ -1480,7 +1480,6 @@ public partial class progAll : MonoBehaviour
             this.dialPosi = 4;
             this.dialClose = 0;
         }
-        return;
     }
 
 	/// <summary>
@@ -1586,6 +1585,5 @@ public partial class progAll : MonoBehaviour
         {
             this.uv_slot_12 = 0;
         }
-        return;
     }
 }
