@@ -1216,9 +1216,9 @@ public partial class progAll : MonoBehaviour
 		}
 		// Entering or leaving a cutscene is detected by comparing against the value from the
 		// previous frame. The cutscene clip restarts from frame 1 and the current level is hidden.
-		if (cutsceneMem != cutscene)
+		if (cutscenePrev != cutscene)
 		{
-			cutsceneMem = cutscene;
+			cutscenePrev = cutscene;
 			bloodAlpha = 0;
 			ii = 1;
 			while (ii <= cutscenes.Length)
@@ -1534,9 +1534,9 @@ public partial class progAll : MonoBehaviour
 		}
 		// The track is changed only when the chosen id differs from the last one, so the music
 		// does not restart every frame.
-		if (musicB != music)
+		if (musicPlaying != music)
 		{
-			musicB = music;
+			musicPlaying = music;
 			if (music == 0)
 			{
 				muzStop();

@@ -55,7 +55,7 @@ public partial class progAll : MonoBehaviour
     public int menace=0;
 
     public int music=0;
-    int musicB=0;
+    int musicPlaying=0;
 
     public GameObject cursor;
     public GameObject cntBoxx;
@@ -90,7 +90,7 @@ public partial class progAll : MonoBehaviour
     public int obOn;
 
     public int cutscene;
-    int cutsceneMem;
+    int cutscenePrev;
     int dialPosi;
     int dialClose;
     public bool povOn;
