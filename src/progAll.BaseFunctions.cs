@@ -16,10 +16,10 @@ public partial class progAll : MonoBehaviour
 
     /// <summary>
     /// A hidden item counts as found only when its uv_hidden_ value is exactly 2. A chapter outside
-    /// 1..7 yields 0 found of 0 total. With 1 found of 3, typee 1 gives "[1/3]", 2 gives "1/3", 3
-    /// gives "1" and 4 gives "3". Any other typee returns an empty string.
+    /// 1..7 yields 0 found of 0 total. With 1 found of 3, format 1 gives "[1/3]", 2 gives "1/3", 3
+    /// gives "1" and 4 gives "3". Any other format returns an empty string.
     /// </summary>
-    public string hiddenCompletion(int chapter, int typee)
+    public string hiddenCompletion(int chapter, int format)
     {
         int hiddenNb = 0;
         int hiddenTotNb = 0;
@@ -104,10 +104,10 @@ public partial class progAll : MonoBehaviour
             hiddenTotNb++;
         }
 
-        if (typee == 1) { result = "[" + hiddenNb + "/" + hiddenTotNb + "]"; }
-        if (typee == 2) { result = string.Empty + hiddenNb + "/" + hiddenTotNb + string.Empty; }
-        if (typee == 3) { result = string.Empty + hiddenNb; }
-        if (typee == 4) { result = string.Empty + hiddenTotNb; }
+        if (format == 1) { result = "[" + hiddenNb + "/" + hiddenTotNb + "]"; }
+        if (format == 2) { result = string.Empty + hiddenNb + "/" + hiddenTotNb + string.Empty; }
+        if (format == 3) { result = string.Empty + hiddenNb; }
+        if (format == 4) { result = string.Empty + hiddenTotNb; }
 
         return result;
     }
@@ -133,36 +133,36 @@ public partial class progAll : MonoBehaviour
         resW = Screen.width;
         resH = Screen.height;
 
-        // resNewW is the height a 16:9 frame of the current width would need. For 1280x720 it is
+        // scaledH is the height a 16:9 frame of the current width would need. For 1280x720 it is
         // 720*1280/1280 = 720, which takes the first branch with resScale 1 and no offset; every
         // screen of 16:9 or taller takes that branch.
-        float resNewW = (resW * resDefaultH) / resDefaultW;
+        float scaledH = (resW * resDefaultH) / resDefaultW;
 
         float resNewH = (resH * resDefaultW) / resDefaultH;
 
-        float resNewDivide;
+        float designH;
 
         // Base case
-        if (resNewW <= resH)
+        if (scaledH <= resH)
         {
             resAdjustX = 0f;
-            resAdjustY = (resNewW - resH) * 0.5f * -1;
+            resAdjustY = (scaledH - resH) * 0.5f * -1;
 
-            resNewDivide = (resH * resDefaultW) / resW;
-            resScale = resNewDivide / resDefaultH;
+            designH = (resH * resDefaultW) / resW;
+            resScale = designH / resDefaultH;
             resScaleCam = resScale;
         }
         else
         {
-            // For wider screens resNewW is recomputed from the height. For 2560x1080 it is
+            // For wider screens scaledH is recomputed from the height. For 2560x1080 it is
             // 1080*1280/2560 = 540, which gives resAdjustY -90 and resScale 0.75.
-            resNewW = (resH * resDefaultW) / resW;
+            scaledH = (resH * resDefaultW) / resW;
             resAdjustX = 0f;
-            resAdjustY = (resNewW - resDefaultH) / 2f;
+            resAdjustY = (scaledH - resDefaultH) / 2f;
             resScale = 1f;
 
-            resNewDivide = (resH * resDefaultW) / resW;
-            resScale = resNewDivide / resDefaultH;
+            designH = (resH * resDefaultW) / resW;
+            resScale = designH / resDefaultH;
             // The camera gets a fixed 1.15 zoom here instead of following resScale as it does in
             // the first branch.
             resScaleCam = 1.15f;
@@ -177,11 +177,11 @@ public partial class progAll : MonoBehaviour
         uv_ammo_3 = weaponAmmo[2];
     }
 
-    public void traceTx(string txx, int typee = 2)
+    public void traceTx(string txx, int mode = 2)
     {
-        // typee 1 replaces the log and any other value appends a new line.
-        if (typee == 1) { traceTxText = txx; }
-        if (typee != 1) { traceTxText = traceTxText + "\n" + txx; }
+        // mode 1 replaces the log and any other value appends a new line.
+        if (mode == 1) { traceTxText = txx; }
+        if (mode != 1) { traceTxText = traceTxText + "\n" + txx; }
 
         traceTxBoxx.GetComponent<Text>().text = "";
     }
@@ -583,13 +583,13 @@ public partial class progAll : MonoBehaviour
         }
     }
 
-    public void seqEnd(int animNb, int seqGo = 1, bool loop = true, int addedVal = 1)
+    public void seqEnd(int animNb, int seqNb = 1, bool loop = true, int addedVal = 1)
     {
-        // This advances only when the clip is on part_seqGo and at its last frame. Called each
-        // frame, it chains part_seqGo to part_(seqGo + addedVal).
-        if (string.Empty + anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.name == "part_" + seqGo && anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.endFrame)
+        // This advances only when the clip is on part_seqNb and at its last frame. Called each
+        // frame, it chains part_seqNb to part_(seqNb + addedVal).
+        if (string.Empty + anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.name == "part_" + seqNb && anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentFrameNumber == anims[animNb].GetComponent<GAF.Core.GAFBakedMovieClip>().currentSequence.endFrame)
         {
-            gafGo(animNb, "part_" + (seqGo + addedVal), true, loop, true);
+            gafGo(animNb, "part_" + (seqNb + addedVal), true, loop, true);
         }
     }
 
@@ -846,7 +846,7 @@ public partial class progAll : MonoBehaviour
         PlayerPrefs.SetInt("language", language);
     }
 
-    public string timerSeqGo(float timer, int typee = 1)
+    public string timerSeqGo(float timer, int format = 1)
     {
         string txHr = string.Empty;
         string txMin = string.Empty;
@@ -869,8 +869,8 @@ public partial class progAll : MonoBehaviour
 
         string result = txHr + ":" + txMin + ":" + txSec;
 
-        // typee 2 shows only the minutes part without hours, so 3725 gives "2m".
-        if (typee == 2) { result = "" + resultsMin +  "m"; }
+        // format 2 shows only the minutes part without hours, so 3725 gives "2m".
+        if (format == 2) { result = "" + resultsMin +  "m"; }
 
         return result;
     }
@@ -940,23 +940,23 @@ public partial class progAll : MonoBehaviour
         for (ii = 0; ii < enemiesReset.Length; ii += 1) { enemiesReset[ii] = 2f; }
     }
 
-    public void hited(float nb, float posiX, float posiY, float rot)
+    public void hited(float damage, float posiX, float posiY, float rot)
     {
         // Only a positive energy is checked, so one hit can take energy below zero.
         if (energy > 0)
         {
             // Incoming damage is cut to 65%, and halved again on lvl 3. For example, 20 becomes
             // 13, then 6.5 on lvl 3, and shake becomes 0.065.
-            nb = nb * 0.65f;
-            if (lvl == 3) { nb = nb * 0.5f; }
+            damage = damage * 0.65f;
+            if (lvl == 3) { damage = damage * 0.5f; }
 
-            energy = energy - nb;
+            energy = energy - damage;
 
             energyCooling = 5f;
             // On mobile == 2 the regen delay is halved to 2.5s.
             if (mobile == 2) { energyCooling = energyCooling * (0.5f); }
 
-            shake = nb * (0.01f);
+            shake = damage * (0.01f);
 
             sfxGo(121, 1, false, 3);
             sfxGo(125);
@@ -987,9 +987,9 @@ public partial class progAll : MonoBehaviour
         }
     }
 
-    public void trace(string ee)
+    public void trace(string message)
     {
-        Debug.Log(ee);
+        Debug.Log(message);
     }
 
     public void dialGo(int nb)

@@ -558,9 +558,9 @@ public partial class progAll : MonoBehaviour
 		}
 	}
 
-	public void gafGoFrame(int nb, uint daFrame)
+	public void gafGoFrame(int nb, uint frame)
 	{
-		anims[nb].GetComponent<GAFBakedMovieClip>().gotoAndPlay(daFrame);
+		anims[nb].GetComponent<GAFBakedMovieClip>().gotoAndPlay(frame);
 	}
 
 	/// <summary>
