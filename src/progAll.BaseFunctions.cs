@@ -138,8 +138,6 @@ public partial class progAll : MonoBehaviour
         // screen of 16:9 or taller takes that branch.
         float scaledH = (resW * resDefaultH) / resDefaultW;
 
-        float resNewH = (resH * resDefaultW) / resDefaultH;
-
         float designH;
 
         // Base case
