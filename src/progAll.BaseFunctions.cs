@@ -852,9 +852,9 @@ public partial class progAll : MonoBehaviour
 
         // For example, 3725 seconds splits into 1 h, 2 min and 5 s, giving "01:02:05". Hours are
         // not capped, so 100 h prints "100".
-        float resultHrs = Mathf.Floor(timer / (1) / 60 / 60);
-        float resultsMin = Mathf.Floor((timer - (resultHrs * (1) * 60 * 60)) / (1) / 60);
-        float resultsSec = Mathf.Floor((timer - (resultHrs * (1) * 60 * 60) - (resultsMin * (1) * 60)) / (1));
+        float resultHrs = Mathf.Floor(timer / 60 / 60);
+        float resultsMin = Mathf.Floor((timer - (resultHrs * 60 * 60)) / 60);
+        float resultsSec = Mathf.Floor(timer - (resultHrs * 60 * 60) - (resultsMin * 60));
 
         if (resultHrs < 10) { txHr = "0" + resultHrs; }
         else { txHr = string.Empty + resultHrs; }

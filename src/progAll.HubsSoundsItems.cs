@@ -22,14 +22,12 @@ public partial class progAll : MonoBehaviour
 			Debug.Log("打开设置=====================");
 			AdsManagerInfo.Instance.AddInsertScreenAds(() =>
             {
-				return;
             });
 		}
 		if(nb == 12){
 			Debug.Log("游戏失败=================================");
 			AdsManagerInfo.Instance.AddInsertScreenAds(() =>
             {
-				return;
             });
 		}
 
@@ -206,7 +204,6 @@ public partial class progAll : MonoBehaviour
 			Debug.Log("游戏成功=================================");
 			AdsManagerInfo.Instance.AddInsertScreenAds(() =>
             {
-				return;
             });
 
 			resultStade = 0;
@@ -252,7 +249,6 @@ public partial class progAll : MonoBehaviour
 			Debug.Log("选择关卡=====================");
 			AdsManagerInfo.Instance.AddInsertScreenAds(() =>
             {
-				return;
             });
 			interrBoxx[62].SetActive(true);
 		}
@@ -578,29 +574,29 @@ public partial class progAll : MonoBehaviour
 		
 		aa = 2;
 
-		if (uv_slot_1 == 0 && aa == 2){ aa = 1;
+		if (uv_slot_1 == 0 && aa == 2){
 			aa = 1; uv_slot_1 = nb;
-		} if (uv_slot_2 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_2 == 0 && aa == 2){
 			aa = 1; uv_slot_2 = nb;
-		} if (uv_slot_3 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_3 == 0 && aa == 2){
 			aa = 1; uv_slot_3 = nb;
-		} if (uv_slot_4 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_4 == 0 && aa == 2){
 			aa = 1; uv_slot_4 = nb;
-		} if (uv_slot_5 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_5 == 0 && aa == 2){
 			aa = 1; uv_slot_5 = nb;
-		} if (uv_slot_6 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_6 == 0 && aa == 2){
 			aa = 1; uv_slot_6 = nb;
-		} if (uv_slot_7 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_7 == 0 && aa == 2){
 			aa = 1; uv_slot_7 = nb;
-		} if (uv_slot_8 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_8 == 0 && aa == 2){
 			aa = 1; uv_slot_8 = nb;
-		} if (uv_slot_9 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_9 == 0 && aa == 2){
 			aa = 1; uv_slot_9 = nb;
-		} if (uv_slot_10 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_10 == 0 && aa == 2){
 			aa = 1; uv_slot_10 = nb;
-		} if (uv_slot_11 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_11 == 0 && aa == 2){
 			aa = 1; uv_slot_11 = nb;
-		} if (uv_slot_12 == 0 && aa == 2){ aa = 1;
+		} if (uv_slot_12 == 0 && aa == 2){
 			aa = 1; uv_slot_12 = nb;
 		} 
 	}
