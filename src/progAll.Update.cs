@@ -2552,7 +2552,7 @@ public partial class progAll : MonoBehaviour
 										bloodVapor[bloodNb].transform.position = new Vector2(mireeBoxx.transform.position.x, mireeBoxx.transform.position.y);
 										aaf = Random.Range(0.3f, 1f) * 0.5f;
 										bloodBurst[bloodNb].transform.localScale = new Vector2(aaf, aaf);
-										aaf = Random.Range(0.3f, 1f) * 1f;
+										aaf = Random.Range(0.3f, 1f);
 										bloodVapor[bloodNb].transform.localScale = new Vector2(aaf, aaf);
 										anims[bloodNb + 5].GetComponent<GAF.Core.GAFBakedMovieClip>().gotoAndPlay(1u);
 										gafGo(bloodNb + 5, "part_1", true, false, true);
@@ -3383,14 +3383,14 @@ public partial class progAll : MonoBehaviour
 				if (hub == 9 && lvl == 33 && uv_item_83 == 2)
 				{
 					aa = 2;
-					cntAdjustX = windCraneX * 1f;
-					cntAdjustY = windCraneY * 1f;
+					cntAdjustX = windCraneX;
+					cntAdjustY = windCraneY;
 				}
 				if (hub == 9 && lvl == 34)
 				{
 					aa = 2;
-					cntAdjustX = windCraneX * 1f;
-					cntAdjustY = windCraneY * 1f;
+					cntAdjustX = windCraneX;
+					cntAdjustY = windCraneY;
 				}
 				if (hub == 9 && lvl == 35)
 				{
@@ -3466,7 +3466,7 @@ public partial class progAll : MonoBehaviour
 		{
 			cntSx = aaf;
 		}
-		aaf = bbf * 1f - resAdjustX;
+		aaf = bbf - resAdjustX;
 		if (cntSx > aaf)
 		{
 			cntSx = aaf;
@@ -3476,7 +3476,7 @@ public partial class progAll : MonoBehaviour
 		{
 			cntSy = aaf;
 		}
-		aaf = ccf * 1f - resAdjustY;
+		aaf = ccf - resAdjustY;
 		if (cntSy > aaf)
 		{
 			cntSy = aaf;
